@@ -6,6 +6,7 @@ using NorraVan.Model;
 
 namespace DorveMex.Droid.View
 {
+    using View = Android.Views.View;
     /// <summary>
     /// Adapter simples para armazenar os exames, com o detalhamento dos pré-agendados.
     /// </summary>

@@ -12,7 +12,7 @@ using NorraVan.Model;
 using NorraVan.Service;
 using Java.Lang;
 using NorraVan.Database;
-using NorraVan.Droid.View;
+using DorveMex.Droid.View;
 
 namespace DorveMex.Droid.View
 {

@@ -1,4 +1,4 @@
-using NorraVan.Droid.View;
+using DorveMex.Droid.View;
 using System;
 using Android.App;
 using Android.OS;

@@ -7,6 +7,7 @@ using NorraVan.Model;
 
 namespace DorveMex.Droid.View
 {
+    using View = Android.Views.View;
     /// <summary>
     /// Adapter simples para armazenar os servicos das unidades.
     /// </summary>
