@@ -70,6 +70,12 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f040004
 			public const int Daldaren_textoAuxiliar = 2130968580;
 			
+			// aapt resource value: 0x7f04000d
+			public const int LightMedium = 2130968589;
+			
+			// aapt resource value: 0x7f04000e
+			public const int LightTransp = 2130968590;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -120,6 +126,45 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f020000
 			public const int Adicionar = 2130837504;
 			
+			// aapt resource value: 0x7f020040
+			public const int AppGuiaMedicoCba46 = 2130837568;
+			
+			// aapt resource value: 0x7f020041
+			public const int AppGuiaMedicoDicq46 = 2130837569;
+			
+			// aapt resource value: 0x7f020042
+			public const int AppGuiaMedicoGuiaPalc46 = 2130837570;
+			
+			// aapt resource value: 0x7f020043
+			public const int AppGuiaMedicoNespecial46 = 2130837571;
+			
+			// aapt resource value: 0x7f020044
+			public const int AppGuiaMedicoOna46 = 2130837572;
+			
+			// aapt resource value: 0x7f020045
+			public const int AppGuiaMedicoPacientesSeguros46 = 2130837573;
+			
+			// aapt resource value: 0x7f020047
+			public const int AppGuiaMedicoQualidade46 = 2130837575;
+			
+			// aapt resource value: 0x7f020046
+			public const int AppGuiaMedicoQualiGsm46 = 2130837574;
+			
+			// aapt resource value: 0x7f020048
+			public const int AppMedicoGuiaExcelencia46 = 2130837576;
+			
+			// aapt resource value: 0x7f020049
+			public const int AppMedicoRegionalizado46 = 2130837577;
+			
+			// aapt resource value: 0x7f02002d
+			public const int Baixo_Velho2 = 2130837549;
+			
+			// aapt resource value: 0x7f020036
+			public const int botao_radio_desmarcado = 2130837558;
+			
+			// aapt resource value: 0x7f020037
+			public const int botao_radio_marcado = 2130837559;
+			
 			// aapt resource value: 0x7f020001
 			public const int Cancelar = 2130837505;
 			
@@ -128,6 +173,9 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f020003
 			public const int Check_1 = 2130837507;
+			
+			// aapt resource value: 0x7f020033
+			public const int Cima_Velho2 = 2130837555;
 			
 			// aapt resource value: 0x7f020004
 			public const int Circulo = 2130837508;
@@ -207,41 +255,71 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f02001d
 			public const int Home = 2130837533;
 			
+			// aapt resource value: 0x7f020020
+			public const int ico_guiamed_cba = 2130837536;
+			
+			// aapt resource value: 0x7f020021
+			public const int ico_guiamed_dicq = 2130837537;
+			
+			// aapt resource value: 0x7f020025
+			public const int ico_guiamed_e = 2130837541;
+			
+			// aapt resource value: 0x7f020022
+			public const int ico_guiamed_iqg = 2130837538;
+			
+			// aapt resource value: 0x7f020026
+			public const int ico_guiamed_n = 2130837542;
+			
+			// aapt resource value: 0x7f020023
+			public const int ico_guiamed_ona = 2130837539;
+			
+			// aapt resource value: 0x7f020027
+			public const int ico_guiamed_p = 2130837543;
+			
+			// aapt resource value: 0x7f020024
+			public const int ico_guiamed_palc = 2130837540;
+			
+			// aapt resource value: 0x7f020028
+			public const int ico_guiamed_q = 2130837544;
+			
+			// aapt resource value: 0x7f020029
+			public const int ico_guiamed_r = 2130837545;
+			
 			// aapt resource value: 0x7f02001e
 			public const int icon = 2130837534;
 			
 			// aapt resource value: 0x7f02001f
 			public const int icon2 = 2130837535;
 			
-			// aapt resource value: 0x7f020020
-			public const int icon_acba = 2130837536;
+			// aapt resource value: 0x7f02004a
+			public const int icone_cba = 2130837578;
 			
-			// aapt resource value: 0x7f020021
-			public const int icon_adicq = 2130837537;
+			// aapt resource value: 0x7f02004b
+			public const int icone_dicq = 2130837579;
 			
-			// aapt resource value: 0x7f020022
-			public const int icon_aiqg = 2130837538;
+			// aapt resource value: 0x7f02004c
+			public const int icone_indica_cat_e = 2130837580;
 			
-			// aapt resource value: 0x7f020023
-			public const int icon_aona = 2130837539;
+			// aapt resource value: 0x7f02004d
+			public const int icone_indica_cat_n = 2130837581;
 			
-			// aapt resource value: 0x7f020024
-			public const int icon_apalc = 2130837540;
+			// aapt resource value: 0x7f02004e
+			public const int icone_indica_cat_p = 2130837582;
 			
-			// aapt resource value: 0x7f020025
-			public const int icon_e = 2130837541;
+			// aapt resource value: 0x7f02004f
+			public const int icone_indica_cat_q = 2130837583;
 			
-			// aapt resource value: 0x7f020026
-			public const int icon_n = 2130837542;
+			// aapt resource value: 0x7f020050
+			public const int icone_indica_cat_r = 2130837584;
 			
-			// aapt resource value: 0x7f020027
-			public const int icon_p = 2130837543;
+			// aapt resource value: 0x7f020051
+			public const int icone_iqg = 2130837585;
 			
-			// aapt resource value: 0x7f020028
-			public const int icon_q = 2130837544;
+			// aapt resource value: 0x7f020052
+			public const int icone_ona = 2130837586;
 			
-			// aapt resource value: 0x7f020029
-			public const int icon_r = 2130837545;
+			// aapt resource value: 0x7f020053
+			public const int icone_palc = 2130837587;
 			
 			// aapt resource value: 0x7f02002a
 			public const int Indicacao = 2130837546;
@@ -251,9 +329,6 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f02002c
 			public const int Lupa2 = 2130837548;
-			
-			// aapt resource value: 0x7f02002d
-			public const int MaisInfo = 2130837549;
 			
 			// aapt resource value: 0x7f02002e
 			public const int MaisInfo2 = 2130837550;
@@ -270,20 +345,11 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f020032
 			public const int Marca_Daldaren = 2130837554;
 			
-			// aapt resource value: 0x7f020033
-			public const int MenosInfo = 2130837555;
-			
 			// aapt resource value: 0x7f020034
 			public const int MenosInfo2 = 2130837556;
 			
 			// aapt resource value: 0x7f020035
 			public const int Menu = 2130837557;
-			
-			// aapt resource value: 0x7f020036
-			public const int Radio_0 = 2130837558;
-			
-			// aapt resource value: 0x7f020037
-			public const int Radio_1 = 2130837559;
 			
 			// aapt resource value: 0x7f020038
 			public const int selo_ans = 2130837560;
@@ -318,6 +384,12 @@ namespace DorveMex.Droid {
 		}
 		
 		public class Id {
+			
+			// aapt resource value: 0x7f090127
+			public const int AddCartao = 2131296551;
+			
+			// aapt resource value: 0x7f090128
+			public const int AplicavelProgPreAgendamento = 2131296552;
 			
 			// aapt resource value: 0x7f0900aa
 			public const int AreaAtuacao = 2131296426;
@@ -367,6 +439,9 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900ba
 			public const int DataAdmissao = 2131296442;
 			
+			// aapt resource value: 0x7f090129
+			public const int DiaHoraAgend = 2131296553;
+			
 			// aapt resource value: 0x7f09000f
 			public const int DiaHoraAtend = 2131296271;
 			
@@ -387,6 +462,12 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f09009f
 			public const int GM_DadosConsulta = 2131296415;
+			
+			// aapt resource value: 0x7f09012a
+			public const int Geral_btnBackMenu = 2131296554;
+			
+			// aapt resource value: 0x7f09012b
+			public const int Geral_btnVoltar = 2131296555;
 			
 			// aapt resource value: 0x7f09007e
 			public const int Horario1 = 2131296382;
@@ -409,8 +490,14 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090112
 			public const int Horario7 = 2131296530;
 			
+			// aapt resource value: 0x7f09012c
+			public const int LinearLayout_CarteiraDig = 2131296556;
+			
 			// aapt resource value: 0x7f09000d
 			public const int LocalColeta = 2131296269;
+			
+			// aapt resource value: 0x7f09012d
+			public const int LocalDeColeta = 2131296557;
 			
 			// aapt resource value: 0x7f090083
 			public const int Logradouro = 2131296387;
@@ -438,6 +525,9 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f0900a0
 			public const int NomeCRM = 2131296416;
+			
+			// aapt resource value: 0x7f09012e
+			public const int NomeExame = 2131296558;
 			
 			// aapt resource value: 0x7f0900be
 			public const int NomeFantasia = 2131296446;
@@ -484,8 +574,14 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090014
 			public const int PrecisaAgendam = 2131296276;
 			
+			// aapt resource value: 0x7f09012f
+			public const int PrecisaAgendamento = 2131296559;
+			
 			// aapt resource value: 0x7f090017
 			public const int PrecisaAutoriz = 2131296279;
+			
+			// aapt resource value: 0x7f090130
+			public const int PrecisaAutorizacao = 2131296560;
 			
 			// aapt resource value: 0x7f090098
 			public const int PrecoAVista = 2131296408;
@@ -538,6 +634,9 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f09002e
 			public const int TextRow = 2131296302;
 			
+			// aapt resource value: 0x7f090131
+			public const int TextoInformativo = 2131296561;
+			
 			// aapt resource value: 0x7f0900b1
 			public const int TipoRecurso = 2131296433;
 			
@@ -568,9 +667,6 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900fd
 			public const int VersaoApp = 2131296509;
 			
-			// aapt resource value: 0x7f0900fb
-			public const int bordaBtnIniciar = 2131296507;
-			
 			// aapt resource value: 0x7f09004a
 			public const int btnAdicionar = 2131296330;
 			
@@ -586,6 +682,9 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f09004b
 			public const int btnCancelar = 2131296331;
 			
+			// aapt resource value: 0x7f090132
+			public const int btnCon = 2131296562;
+			
 			// aapt resource value: 0x7f090031
 			public const int btnConfirmar = 2131296305;
 			
@@ -595,11 +694,17 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900d7
 			public const int btnEnviar = 2131296471;
 			
-			// aapt resource value: 0x7f090094
-			public const int btnFarmacia = 2131296404;
+			// aapt resource value: 0x7f090133
+			public const int btnEnviarIndicacao = 2131296563;
+			
+			// aapt resource value: 0x7f090134
+			public const int btnExcluir = 2131296564;
 			
 			// aapt resource value: 0x7f0900c1
 			public const int btnFavorito = 2131296449;
+			
+			// aapt resource value: 0x7f090135
+			public const int btnFiltro = 2131296565;
 			
 			// aapt resource value: 0x7f09008c
 			public const int btnFone = 2131296396;
@@ -613,11 +718,32 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f09010e
 			public const int btnFone3 = 2131296526;
 			
+			// aapt resource value: 0x7f090136
+			public const int btnHome = 2131296566;
+			
 			// aapt resource value: 0x7f0900fc
 			public const int btnIniciar = 2131296508;
 			
+			// aapt resource value: 0x7f0900fb
+			public const int btnIniciarBorda = 2131296507;
+			
+			// aapt resource value: 0x7f090137
+			public const int btnInicio = 2131296567;
+			
+			// aapt resource value: 0x7f090138
+			public const int btnLigar = 2131296568;
+			
+			// aapt resource value: 0x7f090139
+			public const int btnLogo = 2131296569;
+			
+			// aapt resource value: 0x7f09013a
+			public const int btnLoja = 2131296570;
+			
 			// aapt resource value: 0x7f090007
 			public const int btnMaisInfo = 2131296263;
+			
+			// aapt resource value: 0x7f09013b
+			public const int btnMaisInfoExameOriDetalhes = 2131296571;
 			
 			// aapt resource value: 0x7f0900b8
 			public const int btnMaisInfoOutras = 2131296440;
@@ -631,17 +757,38 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090089
 			public const int btnMapa = 2131296393;
 			
-			// aapt resource value: 0x7f090093
-			public const int btnMedicam = 2131296403;
-			
 			// aapt resource value: 0x7f090001
 			public const int btnMenu = 2131296257;
+			
+			// aapt resource value: 0x7f09013c
+			public const int btnMostrarMapa = 2131296572;
 			
 			// aapt resource value: 0x7f09008d
 			public const int btnNovidades = 2131296397;
 			
+			// aapt resource value: 0x7f09013d
+			public const int btnPesq = 2131296573;
+			
 			// aapt resource value: 0x7f09002b
 			public const int btnPesquisar = 2131296299;
+			
+			// aapt resource value: 0x7f09013e
+			public const int btnSair = 2131296574;
+			
+			// aapt resource value: 0x7f09013f
+			public const int btnSalvar = 2131296575;
+			
+			// aapt resource value: 0x7f090140
+			public const int btnSobreDesenv = 2131296576;
+			
+			// aapt resource value: 0x7f090141
+			public const int btnSolExamePreAgend_Confirmar = 2131296577;
+			
+			// aapt resource value: 0x7f090142
+			public const int btnSolExamePreAgend_Voltar = 2131296578;
+			
+			// aapt resource value: 0x7f090143
+			public const int btnTopBarHome = 2131296579;
 			
 			// aapt resource value: 0x7f0900ff
 			public const int btnValmelio = 2131296511;
@@ -660,6 +807,21 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f09001f
 			public const int btnVoltar = 2131296287;
+			
+			// aapt resource value: 0x7f090144
+			public const int btnVoltarBot = 2131296580;
+			
+			// aapt resource value: 0x7f090145
+			public const int btnVoltarExameOriDetalhes = 2131296581;
+			
+			// aapt resource value: 0x7f090094
+			public const int btn_Farmacia = 2131296404;
+			
+			// aapt resource value: 0x7f090093
+			public const int btn_Medicamentos = 2131296403;
+			
+			// aapt resource value: 0x7f090146
+			public const int btn_Prosseguir = 2131296582;
 			
 			// aapt resource value: 0x7f0900c8
 			public const int cabAreaAtuacao = 2131296456;
@@ -865,20 +1027,104 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900f8
 			public const int cab_acred4 = 2131296504;
 			
+			// aapt resource value: 0x7f090147
+			public const int campoBairroQualificacao = 2131296583;
+			
+			// aapt resource value: 0x7f090148
+			public const int campoEndereco = 2131296584;
+			
+			// aapt resource value: 0x7f090149
+			public const int campoEspecialide = 2131296585;
+			
+			// aapt resource value: 0x7f09014a
+			public const int campoImage1 = 2131296586;
+			
+			// aapt resource value: 0x7f09014b
+			public const int campoImage2 = 2131296587;
+			
+			// aapt resource value: 0x7f09014c
+			public const int campoImage3 = 2131296588;
+			
+			// aapt resource value: 0x7f09014d
+			public const int campoImage4 = 2131296589;
+			
+			// aapt resource value: 0x7f09014e
+			public const int campoNome = 2131296590;
+			
+			// aapt resource value: 0x7f09014f
+			public const int campoNumCartao = 2131296591;
+			
+			// aapt resource value: 0x7f090150
+			public const int campoTelefone = 2131296592;
+			
 			// aapt resource value: 0x7f0900b2
-			public const int chk_Favoritos = 2131296434;
+			public const int chkFavoritos = 2131296434;
 			
 			// aapt resource value: 0x7f090054
-			public const int chk_HorarioFlexivel = 2131296340;
+			public const int chkHorarioFlexivel = 2131296340;
 			
 			// aapt resource value: 0x7f0900b3
-			public const int chk_Indicacao = 2131296435;
+			public const int chkIndicacao = 2131296435;
 			
 			// aapt resource value: 0x7f09003a
-			public const int chk_TermoCiencia = 2131296314;
+			public const int chkTermoCiencia = 2131296314;
 			
 			// aapt resource value: 0x7f0900c2
-			public const int chk_UrgEmerg = 2131296450;
+			public const int chkUrgEmerg = 2131296450;
+			
+			// aapt resource value: 0x7f090151
+			public const int cpb_Carregando = 2131296593;
+			
+			// aapt resource value: 0x7f090152
+			public const int edtComentarios = 2131296594;
+			
+			// aapt resource value: 0x7f090153
+			public const int edtEmail = 2131296595;
+			
+			// aapt resource value: 0x7f090154
+			public const int edtEmailAmigo = 2131296596;
+			
+			// aapt resource value: 0x7f090155
+			public const int edtNome = 2131296597;
+			
+			// aapt resource value: 0x7f090156
+			public const int edtNomeAmigo = 2131296598;
+			
+			// aapt resource value: 0x7f090157
+			public const int edtNomeItem = 2131296599;
+			
+			// aapt resource value: 0x7f090064
+			public const int edtNumCart1 = 2131296356;
+			
+			// aapt resource value: 0x7f090065
+			public const int edtNumCart2 = 2131296357;
+			
+			// aapt resource value: 0x7f090066
+			public const int edtNumCart3 = 2131296358;
+			
+			// aapt resource value: 0x7f090067
+			public const int edtNumCart4 = 2131296359;
+			
+			// aapt resource value: 0x7f090068
+			public const int edtNumCart5 = 2131296360;
+			
+			// aapt resource value: 0x7f090158
+			public const int edt_NumCarteira1 = 2131296600;
+			
+			// aapt resource value: 0x7f090159
+			public const int edt_NumCarteira2 = 2131296601;
+			
+			// aapt resource value: 0x7f09015a
+			public const int edt_NumCarteira3 = 2131296602;
+			
+			// aapt resource value: 0x7f09015b
+			public const int edt_NumCarteira4 = 2131296603;
+			
+			// aapt resource value: 0x7f09015c
+			public const int edt_NumCarteira5 = 2131296604;
+			
+			// aapt resource value: 0x7f09015d
+			public const int fraContato = 2131296605;
 			
 			// aapt resource value: 0x7f090084
 			public const int grEndereco2 = 2131296388;
@@ -997,11 +1243,77 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900ac
 			public const int grpUrgEmerg = 2131296428;
 			
+			// aapt resource value: 0x7f09015e
+			public const int headerRodapeAtendenteCartao = 2131296606;
+			
+			// aapt resource value: 0x7f09015f
+			public const int ibtHome = 2131296607;
+			
+			// aapt resource value: 0x7f090160
+			public const int icoAcred1 = 2131296608;
+			
+			// aapt resource value: 0x7f090161
+			public const int icoAcred2 = 2131296609;
+			
+			// aapt resource value: 0x7f090162
+			public const int icoAcred3 = 2131296610;
+			
+			// aapt resource value: 0x7f090163
+			public const int icoAcred4 = 2131296611;
+			
+			// aapt resource value: 0x7f090164
+			public const int imageButtonFavorito = 2131296612;
+			
+			// aapt resource value: 0x7f090165
+			public const int imbAdicionar = 2131296613;
+			
 			// aapt resource value: 0x7f090035
-			public const int img_Arquivo = 2131296309;
+			public const int imgArquivo = 2131296309;
+			
+			// aapt resource value: 0x7f090166
+			public const int imgCancelar = 2131296614;
+			
+			// aapt resource value: 0x7f090167
+			public const int imgContato = 2131296615;
+			
+			// aapt resource value: 0x7f090168
+			public const int imgFone1 = 2131296616;
+			
+			// aapt resource value: 0x7f090169
+			public const int imgFone2 = 2131296617;
+			
+			// aapt resource value: 0x7f09016a
+			public const int imgFone3 = 2131296618;
+			
+			// aapt resource value: 0x7f09016b
+			public const int imgIcone = 2131296619;
+			
+			// aapt resource value: 0x7f09016c
+			public const int imgIndicador = 2131296620;
+			
+			// aapt resource value: 0x7f09016d
+			public const int imgLinha1Col1 = 2131296621;
+			
+			// aapt resource value: 0x7f09016e
+			public const int imgLinha1Col2 = 2131296622;
+			
+			// aapt resource value: 0x7f09016f
+			public const int imgLinha1Col3 = 2131296623;
+			
+			// aapt resource value: 0x7f090170
+			public const int imgLinha1Col4 = 2131296624;
+			
+			// aapt resource value: 0x7f090171
+			public const int imgMapa = 2131296625;
+			
+			// aapt resource value: 0x7f090172
+			public const int imgVoltarHome = 2131296626;
 			
 			// aapt resource value: 0x7f090075
 			public const int img_Farmacia = 2131296373;
+			
+			// aapt resource value: 0x7f090173
+			public const int img_Menu = 2131296627;
 			
 			// aapt resource value: 0x7f0900a2
 			public const int img_acred1 = 2131296418;
@@ -1014,6 +1326,12 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f0900a5
 			public const int img_acred4 = 2131296421;
+			
+			// aapt resource value: 0x7f090174
+			public const int imgb_iconeHome = 2131296628;
+			
+			// aapt resource value: 0x7f090175
+			public const int imgbtn_Autenticar = 2131296629;
 			
 			// aapt resource value: 0x7f09011a
 			public const int item1 = 2131296538;
@@ -1054,6 +1372,33 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090126
 			public const int item74 = 2131296550;
 			
+			// aapt resource value: 0x7f090176
+			public const int layoutIndex = 2131296630;
+			
+			// aapt resource value: 0x7f090177
+			public const int layoutSelos = 2131296631;
+			
+			// aapt resource value: 0x7f090178
+			public const int linConsultaExameOriDetalhes = 2131296632;
+			
+			// aapt resource value: 0x7f090179
+			public const int linDados = 2131296633;
+			
+			// aapt resource value: 0x7f09017a
+			public const int linLeiaMaisExameOriDetalhes = 2131296634;
+			
+			// aapt resource value: 0x7f09017b
+			public const int linLinha1 = 2131296635;
+			
+			// aapt resource value: 0x7f09017c
+			public const int linLinha2 = 2131296636;
+			
+			// aapt resource value: 0x7f09017d
+			public const int linLinha3 = 2131296637;
+			
+			// aapt resource value: 0x7f09017e
+			public const int linLinha4 = 2131296638;
+			
 			// aapt resource value: 0x7f090000
 			public const int linearLayout1 = 2131296256;
 			
@@ -1072,29 +1417,50 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f09002c
 			public const int linearLayout6 = 2131296300;
 			
+			// aapt resource value: 0x7f09017f
+			public const int linha2 = 2131296639;
+			
+			// aapt resource value: 0x7f090180
+			public const int linha3 = 2131296640;
+			
+			// aapt resource value: 0x7f090181
+			public const int listaServico = 2131296641;
+			
+			// aapt resource value: 0x7f090182
+			public const int llAcred = 2131296642;
+			
+			// aapt resource value: 0x7f090183
+			public const int llAreaAtuacao = 2131296643;
+			
+			// aapt resource value: 0x7f090184
+			public const int llCabecalho = 2131296644;
+			
+			// aapt resource value: 0x7f090185
+			public const int llMaisInfo = 2131296645;
+			
+			// aapt resource value: 0x7f090186
+			public const int llServico = 2131296646;
+			
+			// aapt resource value: 0x7f090187
+			public const int llUrgenciaEmergencia = 2131296647;
+			
+			// aapt resource value: 0x7f090188
+			public const int lnMelhorHorario = 2131296648;
+			
+			// aapt resource value: 0x7f090189
+			public const int lnMensagem = 2131296649;
+			
+			// aapt resource value: 0x7f09018a
+			public const int lnObservacoes = 2131296650;
+			
 			// aapt resource value: 0x7f0900fa
 			public const int marcaDaldaren = 2131296506;
 			
-			// aapt resource value: 0x7f090064
-			public const int numCart1 = 2131296356;
-			
-			// aapt resource value: 0x7f090065
-			public const int numCart2 = 2131296357;
-			
-			// aapt resource value: 0x7f090066
-			public const int numCart3 = 2131296358;
-			
-			// aapt resource value: 0x7f090067
-			public const int numCart4 = 2131296359;
-			
-			// aapt resource value: 0x7f090068
-			public const int numCart5 = 2131296360;
-			
 			// aapt resource value: 0x7f09009e
-			public const int prb_Atualizacao = 2131296414;
+			public const int prbAtualizacao = 2131296414;
 			
 			// aapt resource value: 0x7f090008
-			public const int prb_Consulta = 2131296264;
+			public const int prbConsulta = 2131296264;
 			
 			// aapt resource value: 0x7f090021
 			public const int radioGroup1 = 2131296289;
@@ -1103,31 +1469,31 @@ namespace DorveMex.Droid {
 			public const int radioGroup2 = 2131296295;
 			
 			// aapt resource value: 0x7f090034
-			public const int rbtn_Arquivo = 2131296308;
+			public const int rbtnArquivo = 2131296308;
 			
 			// aapt resource value: 0x7f090033
-			public const int rbtn_Camera = 2131296307;
+			public const int rbtnCamera = 2131296307;
+			
+			// aapt resource value: 0x7f090028
+			public const int rbtnContem = 2131296296;
+			
+			// aapt resource value: 0x7f090023
+			public const int rbtnExameImagem = 2131296291;
+			
+			// aapt resource value: 0x7f090022
+			public const int rbtnExameLaborat = 2131296290;
+			
+			// aapt resource value: 0x7f090024
+			public const int rbtnExameTodos = 2131296292;
+			
+			// aapt resource value: 0x7f090029
+			public const int rbtnIniciaCom = 2131296297;
 			
 			// aapt resource value: 0x7f090060
 			public const int rbtn_CartaoCad = 2131296352;
 			
 			// aapt resource value: 0x7f090102
 			public const int rbtn_Contato = 2131296514;
-			
-			// aapt resource value: 0x7f090028
-			public const int rbtn_Contem = 2131296296;
-			
-			// aapt resource value: 0x7f090023
-			public const int rbtn_ExameImagem = 2131296291;
-			
-			// aapt resource value: 0x7f090022
-			public const int rbtn_ExameLaborat = 2131296290;
-			
-			// aapt resource value: 0x7f090024
-			public const int rbtn_ExameTodos = 2131296292;
-			
-			// aapt resource value: 0x7f090029
-			public const int rbtn_IniciaCom = 2131296297;
 			
 			// aapt resource value: 0x7f09006a
 			public const int rbtn_NaoDaldaren = 2131296362;
@@ -1138,8 +1504,101 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090101
 			public const int rbtn_Servicos = 2131296513;
 			
+			// aapt resource value: 0x7f09018b
+			public const int rdp_btn_Autenticar = 2131296651;
+			
+			// aapt resource value: 0x7f09018c
+			public const int rdp_btn_Continuar = 2131296652;
+			
+			// aapt resource value: 0x7f09018d
+			public const int rdp_btn_Menu = 2131296653;
+			
+			// aapt resource value: 0x7f09018e
+			public const int rdp_edt_Celular = 2131296654;
+			
+			// aapt resource value: 0x7f09018f
+			public const int rdp_edt_Email = 2131296655;
+			
+			// aapt resource value: 0x7f090190
+			public const int rdp_edt_NomeUsuario = 2131296656;
+			
+			// aapt resource value: 0x7f090191
+			public const int rdp_edt_NumCartao1 = 2131296657;
+			
+			// aapt resource value: 0x7f090192
+			public const int rdp_edt_NumCartao2 = 2131296658;
+			
+			// aapt resource value: 0x7f090193
+			public const int rdp_edt_NumCartao3 = 2131296659;
+			
+			// aapt resource value: 0x7f090194
+			public const int rdp_edt_NumCartao4 = 2131296660;
+			
+			// aapt resource value: 0x7f090195
+			public const int rdp_edt_NumCartao5 = 2131296661;
+			
+			// aapt resource value: 0x7f090196
+			public const int rdp_edt_Telefone = 2131296662;
+			
+			// aapt resource value: 0x7f090197
+			public const int rdp_lyt_NumCartao = 2131296663;
+			
+			// aapt resource value: 0x7f090198
+			public const int rdp_rbtn_CartaoCad = 2131296664;
+			
+			// aapt resource value: 0x7f090199
+			public const int rdp_rbtn_NaoDaldaren = 2131296665;
+			
+			// aapt resource value: 0x7f09019a
+			public const int rdp_rbtn_OutroCartao = 2131296666;
+			
+			// aapt resource value: 0x7f09019b
+			public const int rdp_spn_NumCartao = 2131296667;
+			
+			// aapt resource value: 0x7f09019c
+			public const int rdp_txv_Mensagem = 2131296668;
+			
+			// aapt resource value: 0x7f09019d
+			public const int relLayout5 = 2131296669;
+			
+			// aapt resource value: 0x7f09019e
+			public const int relLayout6 = 2131296670;
+			
+			// aapt resource value: 0x7f09019f
+			public const int row_detail = 2131296671;
+			
+			// aapt resource value: 0x7f0901a0
+			public const int row_detail2 = 2131296672;
+			
+			// aapt resource value: 0x7f0901a1
+			public const int row_detail3 = 2131296673;
+			
+			// aapt resource value: 0x7f0901a2
+			public const int row_detail4 = 2131296674;
+			
+			// aapt resource value: 0x7f0901a3
+			public const int row_detail5 = 2131296675;
+			
+			// aapt resource value: 0x7f0901a4
+			public const int row_detail6 = 2131296676;
+			
+			// aapt resource value: 0x7f0901a5
+			public const int row_detail7 = 2131296677;
+			
+			// aapt resource value: 0x7f0901a6
+			public const int row_header = 2131296678;
+			
+			// aapt resource value: 0x7f0901a7
+			public const int scrollModelosView = 2131296679;
+			
 			// aapt resource value: 0x7f090051
 			public const int scrollView1 = 2131296337;
+			
+			// aapt resource value: 0x7f0901a8
+			public const int scvConteudo = 2131296680;
+			
+			// aapt resource value: 0x7f0901a9
+			public const int scvInfo = 2131296681;
 			
 			// aapt resource value: 0x7f09002f
 			public const int separador = 2131296303;
@@ -1155,6 +1614,42 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f0900dd
 			public const int sideIndex = 2131296477;
+			
+			// aapt resource value: 0x7f0901aa
+			public const int spnAreaAtuacao = 2131296682;
+			
+			// aapt resource value: 0x7f0901ab
+			public const int spnBairro = 2131296683;
+			
+			// aapt resource value: 0x7f0901ac
+			public const int spnCidade = 2131296684;
+			
+			// aapt resource value: 0x7f0901ad
+			public const int spnEspecialidade = 2131296685;
+			
+			// aapt resource value: 0x7f0901ae
+			public const int spnNumCartao = 2131296686;
+			
+			// aapt resource value: 0x7f0901af
+			public const int spnPeriodo = 2131296687;
+			
+			// aapt resource value: 0x7f0901b0
+			public const int spnPlano = 2131296688;
+			
+			// aapt resource value: 0x7f0901b1
+			public const int spnQualificacao = 2131296689;
+			
+			// aapt resource value: 0x7f0901b2
+			public const int spnSolExamePreAgend_Medico1 = 2131296690;
+			
+			// aapt resource value: 0x7f0901b3
+			public const int spnSolExamePreAgend_Medico2 = 2131296691;
+			
+			// aapt resource value: 0x7f0901b4
+			public const int spnTipoRecurso = 2131296692;
+			
+			// aapt resource value: 0x7f0901b5
+			public const int spn_CartaoCadastrado = 2131296693;
 			
 			// aapt resource value: 0x7f090011
 			public const int tableLayout1 = 2131296273;
@@ -1186,6 +1681,15 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900d3
 			public const int tableRow7 = 2131296467;
 			
+			// aapt resource value: 0x7f0901b6
+			public const int textHome = 2131296694;
+			
+			// aapt resource value: 0x7f0901b7
+			public const int textPlano = 2131296695;
+			
+			// aapt resource value: 0x7f0901b8
+			public const int textdadosPesquisa = 2131296696;
+			
 			// aapt resource value: 0x7f0900f0
 			public const int texto_acred1 = 2131296496;
 			
@@ -1198,8 +1702,242 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900f9
 			public const int texto_acred4 = 2131296505;
 			
+			// aapt resource value: 0x7f0901b9
+			public const int title = 2131296697;
+			
 			// aapt resource value: 0x7f090113
 			public const int tvwTitulo = 2131296531;
+			
+			// aapt resource value: 0x7f0901ba
+			public const int txtAreaAtuacao = 2131296698;
+			
+			// aapt resource value: 0x7f0901bb
+			public const int txtBairro = 2131296699;
+			
+			// aapt resource value: 0x7f0901bc
+			public const int txtCNPJ = 2131296700;
+			
+			// aapt resource value: 0x7f0901bd
+			public const int txtCaboEspecialidade = 2131296701;
+			
+			// aapt resource value: 0x7f0901be
+			public const int txtCepCidade = 2131296702;
+			
+			// aapt resource value: 0x7f0901bf
+			public const int txtDataAdmissao = 2131296703;
+			
+			// aapt resource value: 0x7f0901c0
+			public const int txtEmail = 2131296704;
+			
+			// aapt resource value: 0x7f0901c1
+			public const int txtEndereco = 2131296705;
+			
+			// aapt resource value: 0x7f0901c2
+			public const int txtEspecialidade = 2131296706;
+			
+			// aapt resource value: 0x7f0901c3
+			public const int txtNomeFantasia = 2131296707;
+			
+			// aapt resource value: 0x7f0901c4
+			public const int txtNomeFantasiaCabecalho = 2131296708;
+			
+			// aapt resource value: 0x7f0901c5
+			public const int txtResponsavelTecnico = 2131296709;
+			
+			// aapt resource value: 0x7f0901c6
+			public const int txtServico = 2131296710;
+			
+			// aapt resource value: 0x7f0901c7
+			public const int txtTelefone = 2131296711;
+			
+			// aapt resource value: 0x7f0901c8
+			public const int txtTipoPrestador = 2131296712;
+			
+			// aapt resource value: 0x7f0901c9
+			public const int txvArquivo = 2131296713;
+			
+			// aapt resource value: 0x7f0901ca
+			public const int txvBairro = 2131296714;
+			
+			// aapt resource value: 0x7f0901cb
+			public const int txvCabBairro = 2131296715;
+			
+			// aapt resource value: 0x7f0901cc
+			public const int txvCabCidade = 2131296716;
+			
+			// aapt resource value: 0x7f0901cd
+			public const int txvCabPlano = 2131296717;
+			
+			// aapt resource value: 0x7f0901ce
+			public const int txvCartaoAut = 2131296718;
+			
+			// aapt resource value: 0x7f0901cf
+			public const int txvCidade = 2131296719;
+			
+			// aapt resource value: 0x7f0901d0
+			public const int txvDados = 2131296720;
+			
+			// aapt resource value: 0x7f0901d1
+			public const int txvDadosConsulta = 2131296721;
+			
+			// aapt resource value: 0x7f0901d2
+			public const int txvDescrExame = 2131296722;
+			
+			// aapt resource value: 0x7f0901d3
+			public const int txvDias1a3 = 2131296723;
+			
+			// aapt resource value: 0x7f0901d4
+			public const int txvDias3a5 = 2131296724;
+			
+			// aapt resource value: 0x7f0901d5
+			public const int txvDias5a7 = 2131296725;
+			
+			// aapt resource value: 0x7f0901d6
+			public const int txvDomings = 2131296726;
+			
+			// aapt resource value: 0x7f0901d7
+			public const int txvEmail = 2131296727;
+			
+			// aapt resource value: 0x7f0901d8
+			public const int txvEndCid = 2131296728;
+			
+			// aapt resource value: 0x7f0901d9
+			public const int txvEndereco = 2131296729;
+			
+			// aapt resource value: 0x7f0901da
+			public const int txvFeriados = 2131296730;
+			
+			// aapt resource value: 0x7f0901db
+			public const int txvFone1 = 2131296731;
+			
+			// aapt resource value: 0x7f0901dc
+			public const int txvFone2 = 2131296732;
+			
+			// aapt resource value: 0x7f0901dd
+			public const int txvFone3 = 2131296733;
+			
+			// aapt resource value: 0x7f0901de
+			public const int txvHorarios1 = 2131296734;
+			
+			// aapt resource value: 0x7f0901df
+			public const int txvHorarios2 = 2131296735;
+			
+			// aapt resource value: 0x7f0901e0
+			public const int txvHorarios3 = 2131296736;
+			
+			// aapt resource value: 0x7f0901e1
+			public const int txvItem = 2131296737;
+			
+			// aapt resource value: 0x7f0901e2
+			public const int txvItemHorario = 2131296738;
+			
+			// aapt resource value: 0x7f0901e3
+			public const int txvItemSubtit = 2131296739;
+			
+			// aapt resource value: 0x7f0901e4
+			public const int txvLinha1Cab1 = 2131296740;
+			
+			// aapt resource value: 0x7f0901e5
+			public const int txvLinha1Cab2 = 2131296741;
+			
+			// aapt resource value: 0x7f0901e6
+			public const int txvLinha1Cab3 = 2131296742;
+			
+			// aapt resource value: 0x7f0901e7
+			public const int txvLinha1Cab4 = 2131296743;
+			
+			// aapt resource value: 0x7f0901e8
+			public const int txvLinha1Desc1 = 2131296744;
+			
+			// aapt resource value: 0x7f0901e9
+			public const int txvLinha1Desc2 = 2131296745;
+			
+			// aapt resource value: 0x7f0901ea
+			public const int txvLinha1Desc3 = 2131296746;
+			
+			// aapt resource value: 0x7f0901eb
+			public const int txvLinha1Desc4 = 2131296747;
+			
+			// aapt resource value: 0x7f0901ec
+			public const int txvLogradouro = 2131296748;
+			
+			// aapt resource value: 0x7f0901ed
+			public const int txvMelhorHorario = 2131296749;
+			
+			// aapt resource value: 0x7f0901ee
+			public const int txvMensagem = 2131296750;
+			
+			// aapt resource value: 0x7f0901ef
+			public const int txvMensagem1 = 2131296751;
+			
+			// aapt resource value: 0x7f0901f0
+			public const int txvMensagem2 = 2131296752;
+			
+			// aapt resource value: 0x7f0901f1
+			public const int txvMensagem3 = 2131296753;
+			
+			// aapt resource value: 0x7f0901f2
+			public const int txvMensagemConsultaExameOriDetalhes = 2131296754;
+			
+			// aapt resource value: 0x7f0901f3
+			public const int txvNome = 2131296755;
+			
+			// aapt resource value: 0x7f0901f4
+			public const int txvNomeMedico1 = 2131296756;
+			
+			// aapt resource value: 0x7f0901f5
+			public const int txvNomeMedico2 = 2131296757;
+			
+			// aapt resource value: 0x7f0901f6
+			public const int txvObs2 = 2131296758;
+			
+			// aapt resource value: 0x7f0901f7
+			public const int txvObservacao = 2131296759;
+			
+			// aapt resource value: 0x7f0901f8
+			public const int txvObservacoes = 2131296760;
+			
+			// aapt resource value: 0x7f0901f9
+			public const int txvPrecoAVista = 2131296761;
+			
+			// aapt resource value: 0x7f0901fa
+			public const int txvPrecoConvenio = 2131296762;
+			
+			// aapt resource value: 0x7f0901fb
+			public const int txvPrincipioAtivo = 2131296763;
+			
+			// aapt resource value: 0x7f0901fc
+			public const int txvTelefone = 2131296764;
+			
+			// aapt resource value: 0x7f0901fd
+			public const int txvTelefones = 2131296765;
+			
+			// aapt resource value: 0x7f0901fe
+			public const int txvTitulo = 2131296766;
+			
+			// aapt resource value: 0x7f0901ff
+			public const int txvUsuario = 2131296767;
+			
+			// aapt resource value: 0x7f090200
+			public const int txvValidade = 2131296768;
+			
+			// aapt resource value: 0x7f090201
+			public const int txvVersao = 2131296769;
+			
+			// aapt resource value: 0x7f090202
+			public const int txv_CartaoAutenticado = 2131296770;
+			
+			// aapt resource value: 0x7f090203
+			public const int txv_Mensagem = 2131296771;
+			
+			// aapt resource value: 0x7f090204
+			public const int txv_NomeBenef = 2131296772;
+			
+			// aapt resource value: 0x7f090205
+			public const int webView = 2131296773;
+			
+			// aapt resource value: 0x7f090206
+			public const int webView1 = 2131296774;
 			
 			// aapt resource value: 0x7f09009c
 			public const int webvResExam = 2131296412;
@@ -1217,20 +1955,20 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f030000
 			public const int ExameOrientacao_Detalhes = 2130903040;
 			
-			// aapt resource value: 0x7f030001
-			public const int ExameOrientacao_Inicio = 2130903041;
-			
 			// aapt resource value: 0x7f030002
 			public const int ExameOrientacao_Lista = 2130903042;
 			
 			// aapt resource value: 0x7f030003
-			public const int ExameOrientacao_ListaItem = 2130903043;
+			public const int ExameOrientacao_Lista_Item = 2130903043;
+			
+			// aapt resource value: 0x7f030001
+			public const int ExameOrientacao_Screen_Inicio = 2130903041;
 			
 			// aapt resource value: 0x7f030004
 			public const int ExamePreAgend_Adicionar = 2130903044;
 			
 			// aapt resource value: 0x7f030005
-			public const int ExamePreAgend_AdicionarItem = 2130903045;
+			public const int ExamePreAgend_AdicionarLinha = 2130903045;
 			
 			// aapt resource value: 0x7f030006
 			public const int ExamePreAgend_Anexo = 2130903046;
@@ -1247,20 +1985,20 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f03000a
 			public const int ExamePreAgend_Lista = 2130903050;
 			
-			// aapt resource value: 0x7f03000b
-			public const int ExamePreAgend_ListaItem = 2130903051;
-			
-			// aapt resource value: 0x7f03000c
-			public const int ExamePreAgend_ListaItemDetalhes = 2130903052;
-			
 			// aapt resource value: 0x7f03000d
 			public const int ExamePreAgend_MaisInfo = 2130903053;
 			
 			// aapt resource value: 0x7f03000e
 			public const int ExamePreAgend_PedMedico = 2130903054;
 			
+			// aapt resource value: 0x7f03000b
+			public const int ExamePreAgend_Screen_Item = 2130903051;
+			
+			// aapt resource value: 0x7f03000c
+			public const int ExamePreAgend_Screen_SubItem = 2130903052;
+			
 			// aapt resource value: 0x7f03000f
-			public const int ExamePreAgend_Simp_Inicio = 2130903055;
+			public const int ExamePreAgend_Simp_Inicio_Activity = 2130903055;
 			
 			// aapt resource value: 0x7f030010
 			public const int ExamePreAgend_Simp_Obs = 2130903056;
@@ -1280,20 +2018,14 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f030015
 			public const int Farmacia_Lista = 2130903061;
 			
-			// aapt resource value: 0x7f030016
-			public const int Farmacia_ListaItem = 2130903062;
-			
 			// aapt resource value: 0x7f030017
-			public const int Farmacia_ListaItemDetalhes = 2130903063;
+			public const int Farmacia_Lista_Filho = 2130903063;
+			
+			// aapt resource value: 0x7f030016
+			public const int Farmacia_Lista_Pai = 2130903062;
 			
 			// aapt resource value: 0x7f030018
 			public const int Farmacia_Novidades = 2130903064;
-			
-			// aapt resource value: 0x7f030019
-			public const int Geral_SpinnerItem = 2130903065;
-			
-			// aapt resource value: 0x7f03001a
-			public const int Geral_SpinnerLista = 2130903066;
 			
 			// aapt resource value: 0x7f03001b
 			public const int GuiaMedico_AtuDb = 2130903067;
@@ -1305,25 +2037,25 @@ namespace DorveMex.Droid {
 			public const int GuiaMedico_Filtro = 2130903069;
 			
 			// aapt resource value: 0x7f03001e
-			public const int GuiaMedico_Indicacao = 2130903070;
+			public const int GuiaMedico_Indicacao_Activity = 2130903070;
 			
 			// aapt resource value: 0x7f03001f
 			public const int GuiaMedico_Inicio = 2130903071;
 			
+			// aapt resource value: 0x7f030021
+			public const int GuiaMedico_LinhaLista = 2130903073;
+			
 			// aapt resource value: 0x7f030020
 			public const int GuiaMedico_Lista = 2130903072;
 			
-			// aapt resource value: 0x7f030021
-			public const int GuiaMedico_ListaItem = 2130903073;
-			
 			// aapt resource value: 0x7f030022
-			public const int GuiaMedico_ListaPlanos = 2130903074;
+			public const int GuiaMedico_ListaPlanos_Activity = 2130903074;
 			
 			// aapt resource value: 0x7f030023
-			public const int GuiaMedico_ListaPlanosItem = 2130903075;
+			public const int GuiaMedico_ListaPlanos_RowItem = 2130903075;
 			
 			// aapt resource value: 0x7f030024
-			public const int GuiaMedico_MaisInfoPlano = 2130903076;
+			public const int GuiaMedico_MaisInfoPlano_Activity = 2130903076;
 			
 			// aapt resource value: 0x7f030025
 			public const int GuiaMedico_Qualificacao = 2130903077;
@@ -1331,29 +2063,41 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f030026
 			public const int GuiaMedico_UrgEmerg = 2130903078;
 			
+			// aapt resource value: 0x7f03001a
+			public const int ListRow_CartaoCad = 2130903066;
+			
+			// aapt resource value: 0x7f030033
+			public const int ListaMedicos_Spinner = 2130903091;
+			
 			// aapt resource value: 0x7f030027
 			public const int PaginaDivulgacao = 2130903079;
 			
-			// aapt resource value: 0x7f030028
-			public const int Principal = 2130903080;
-			
 			// aapt resource value: 0x7f030029
-			public const int Sobre = 2130903081;
+			public const int Sobre_Activity = 2130903081;
 			
 			// aapt resource value: 0x7f03002a
-			public const int Sobre_Desenv = 2130903082;
+			public const int Sobre_Desenv_Activity = 2130903082;
+			
+			// aapt resource value: 0x7f030034
+			public const int Spinner_Dados = 2130903092;
+			
+			// aapt resource value: 0x7f030019
+			public const int Spinner_Item = 2130903065;
+			
+			// aapt resource value: 0x7f030035
+			public const int TextoMedio = 2130903093;
 			
 			// aapt resource value: 0x7f03002b
-			public const int UnidadeAtend_Consulta = 2130903083;
+			public const int UnidadeAtend_Screen_Consulta = 2130903083;
 			
 			// aapt resource value: 0x7f03002c
-			public const int UnidadeAtend_ListaItem = 2130903084;
+			public const int UnidadeAtend_Screen_Item = 2130903084;
 			
 			// aapt resource value: 0x7f03002d
-			public const int UnidadeAtend_ListaItemDetalhes = 2130903085;
+			public const int UnidadeAtend_Screen_SubItem = 2130903085;
 			
 			// aapt resource value: 0x7f03002e
-			public const int UnidadeAtend_Telefones = 2130903086;
+			public const int UnidadeAtend_Telefone = 2130903086;
 			
 			// aapt resource value: 0x7f03002f
 			public const int UnidadeAtend_TelefonesItem = 2130903087;
@@ -1361,11 +2105,17 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f030030
 			public const int Usuario_Edicao = 2130903088;
 			
+			// aapt resource value: 0x7f030032
+			public const int Usuario_LinhaLista = 2130903090;
+			
 			// aapt resource value: 0x7f030031
 			public const int Usuario_Lista = 2130903089;
 			
-			// aapt resource value: 0x7f030032
-			public const int Usuario_ListaItem = 2130903090;
+			// aapt resource value: 0x7f030036
+			public const int list_exames_layout = 2130903094;
+			
+			// aapt resource value: 0x7f030028
+			public const int main = 2130903080;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1378,7 +2128,7 @@ namespace DorveMex.Droid {
 		public class Menu {
 			
 			// aapt resource value: 0x7f080000
-			public const int Menu_Principal = 2131230720;
+			public const int menu = 2131230720;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1395,36 +2145,6 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f070017
 			public const int Cab_UrgEmerg_2 = 2131165207;
-			
-			// aapt resource value: 0x7f070003
-			public const int Cab_acba = 2131165187;
-			
-			// aapt resource value: 0x7f070001
-			public const int Cab_adicq = 2131165185;
-			
-			// aapt resource value: 0x7f070005
-			public const int Cab_aiqg = 2131165189;
-			
-			// aapt resource value: 0x7f070007
-			public const int Cab_aona = 2131165191;
-			
-			// aapt resource value: 0x7f070009
-			public const int Cab_apalc = 2131165193;
-			
-			// aapt resource value: 0x7f07000b
-			public const int Cab_e = 2131165195;
-			
-			// aapt resource value: 0x7f07000d
-			public const int Cab_n = 2131165197;
-			
-			// aapt resource value: 0x7f07000f
-			public const int Cab_p = 2131165199;
-			
-			// aapt resource value: 0x7f070011
-			public const int Cab_q = 2131165201;
-			
-			// aapt resource value: 0x7f070013
-			public const int Cab_r = 2131165203;
 			
 			// aapt resource value: 0x7f070019
 			public const int ExamePreAgend_Simp_Texto_1 = 2131165209;
@@ -1453,35 +2173,65 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f070018
 			public const int Texto_UrgEmerg_2 = 2131165208;
 			
+			// aapt resource value: 0x7f070003
+			public const int lblGuiaMedQualCba = 2131165187;
+			
 			// aapt resource value: 0x7f070004
-			public const int Texto_acba = 2131165188;
+			public const int lblGuiaMedQualCbaDesc = 2131165188;
+			
+			// aapt resource value: 0x7f070001
+			public const int lblGuiaMedQualDicq = 2131165185;
 			
 			// aapt resource value: 0x7f070002
-			public const int Texto_adicq = 2131165186;
+			public const int lblGuiaMedQualDicqDesc = 2131165186;
 			
-			// aapt resource value: 0x7f070006
-			public const int Texto_aiqg = 2131165190;
-			
-			// aapt resource value: 0x7f070008
-			public const int Texto_aona = 2131165192;
-			
-			// aapt resource value: 0x7f07000a
-			public const int Texto_apalc = 2131165194;
+			// aapt resource value: 0x7f07000b
+			public const int lblGuiaMedQualE = 2131165195;
 			
 			// aapt resource value: 0x7f07000c
-			public const int Texto_e = 2131165196;
+			public const int lblGuiaMedQualEDesc = 2131165196;
+			
+			// aapt resource value: 0x7f070005
+			public const int lblGuiaMedQualIqg = 2131165189;
+			
+			// aapt resource value: 0x7f070006
+			public const int lblGuiaMedQualIqgDesc = 2131165190;
+			
+			// aapt resource value: 0x7f07000d
+			public const int lblGuiaMedQualN = 2131165197;
 			
 			// aapt resource value: 0x7f07000e
-			public const int Texto_n = 2131165198;
+			public const int lblGuiaMedQualNDesc = 2131165198;
+			
+			// aapt resource value: 0x7f070007
+			public const int lblGuiaMedQualOna = 2131165191;
+			
+			// aapt resource value: 0x7f070008
+			public const int lblGuiaMedQualOnaDesc = 2131165192;
+			
+			// aapt resource value: 0x7f07000f
+			public const int lblGuiaMedQualP = 2131165199;
 			
 			// aapt resource value: 0x7f070010
-			public const int Texto_p = 2131165200;
+			public const int lblGuiaMedQualPDesc = 2131165200;
+			
+			// aapt resource value: 0x7f070009
+			public const int lblGuiaMedQualPalc = 2131165193;
+			
+			// aapt resource value: 0x7f07000a
+			public const int lblGuiaMedQualPalcDesc = 2131165194;
+			
+			// aapt resource value: 0x7f070011
+			public const int lblGuiaMedQualQ = 2131165201;
 			
 			// aapt resource value: 0x7f070012
-			public const int Texto_q = 2131165202;
+			public const int lblGuiaMedQualQDesc = 2131165202;
+			
+			// aapt resource value: 0x7f070013
+			public const int lblGuiaMedQualR = 2131165203;
 			
 			// aapt resource value: 0x7f070014
-			public const int Texto_r = 2131165204;
+			public const int lblGuiaMedQualRDesc = 2131165204;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1492,6 +2242,12 @@ namespace DorveMex.Droid {
 		}
 		
 		public class Style {
+			
+			// aapt resource value: 0x7f060011
+			public const int Align_Left = 2131099665;
+			
+			// aapt resource value: 0x7f060012
+			public const int Align_Left_Disabled = 2131099666;
 			
 			// aapt resource value: 0x7f06000f
 			public const int Daldaren_ActionBar = 2131099663;
@@ -1504,18 +2260,6 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f060001
 			public const int Daldaren_botaoDesab = 2131099649;
-			
-			// aapt resource value: 0x7f060002
-			public const int Daldaren_label = 2131099650;
-			
-			// aapt resource value: 0x7f060003
-			public const int Daldaren_labelDesab = 2131099651;
-			
-			// aapt resource value: 0x7f060008
-			public const int Daldaren_numeroDesab = 2131099656;
-			
-			// aapt resource value: 0x7f060007
-			public const int Daldaren_numeroEdit = 2131099655;
 			
 			// aapt resource value: 0x7f060010
 			public const int Daldaren_temaPrinc = 2131099664;
@@ -1543,6 +2287,18 @@ namespace DorveMex.Droid {
 			
 			// aapt resource value: 0x7f060009
 			public const int Daldaren_textoTitulo = 2131099657;
+			
+			// aapt resource value: 0x7f060008
+			public const int editTextDisabled = 2131099656;
+			
+			// aapt resource value: 0x7f060007
+			public const int editTextEnabled = 2131099655;
+			
+			// aapt resource value: 0x7f060002
+			public const int fontLabel = 2131099650;
+			
+			// aapt resource value: 0x7f060003
+			public const int fontLabelOff = 2131099651;
 			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

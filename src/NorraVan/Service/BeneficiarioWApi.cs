@@ -83,7 +83,7 @@ namespace NorraVan.Service
             this.benef = new Beneficiario();
             ServicePointManager.ServerCertificateValidationCallback = Validator;
             var client = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Get, Endereco);
+            var request = new HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
             HttpResponseMessage response = await client.SendAsync(request);
             if (response.IsSuccessStatusCode)

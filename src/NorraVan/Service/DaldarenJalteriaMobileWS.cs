@@ -22,7 +22,7 @@ namespace NorraVan.Service {
         private NorraVan.Model.Parceiro[] TodosParceiros;
         
         public DaldarenJalteriaMobileWS() {
-            this.Url = "http://guide.example/GuiaMedico/MobileWS.asmx";
+            this.Url = EnderecoServidor.Ajustar("http://guide.example/GuiaMedico/MobileWS.asmx");
         }
         
         public event GetAllPartnerCompletedEventHandler GetAllPartnerCompleted;

@@ -207,7 +207,7 @@ namespace NorraVan.Service
                                                                       new System.Net.Security.RemoteCertificateValidationCallback(Validator);
                 var httpClient = new System.Net.Http.HttpClient();
 
-				var request = new HttpRequestMessage(HttpMethod.Get, Endereco);
+				var request = new HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
 				// Credentials go in the custom "Autenticacao" header as login:senha, not in the
 				// standard Authorization header.
 				request.Headers.Add("Autenticacao", getStringAutorizacao());
@@ -385,7 +385,7 @@ namespace NorraVan.Service
 
         private async Task executaDownload(string Endereco, string arquivoDestino)
         {
-            await new System.Net.WebClient().DownloadFileTaskAsync (new System.Uri( Endereco), arquivoDestino)
+            await new System.Net.WebClient().DownloadFileTaskAsync (new System.Uri(EnderecoServidor.Ajustar(Endereco)), arquivoDestino)
                 .ContinueWith(t =>
                 {
                     System.Console.WriteLine ("Resultado = " + t.IsCompleted.ToString ());

@@ -176,7 +176,7 @@ namespace NorraVan.Service
             ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             HttpClient httpClient = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Get, Endereco);
+            var request = new HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
 
             var response = await httpClient.SendAsync(request);
@@ -577,7 +577,7 @@ namespace NorraVan.Service
             HttpClient httpClient = new HttpClient();
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-            var request = new HttpRequestMessage(HttpMethod.Post, Endereco);
+            var request = new HttpRequestMessage(HttpMethod.Post, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
             request.Content = new StringContent(conteudo, Encoding.UTF8, "application/json");
             var response = await httpClient.SendAsync(request);
@@ -603,7 +603,7 @@ namespace NorraVan.Service
             HttpClient httpClient = new HttpClient();
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-            var request = new HttpRequestMessage(HttpMethod.Put, Endereco);
+            var request = new HttpRequestMessage(HttpMethod.Put, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
             request.Content = new StringContent(conteudo, Encoding.UTF8, "application/json");
             var response = await httpClient.SendAsync(request);
@@ -634,7 +634,7 @@ namespace NorraVan.Service
             var content = new MultipartFormDataContent();
             content.Add(new StreamContent(fileStream), "file", nomeArquivo);
 
-            var request = new HttpRequestMessage(HttpMethod.Post, Endereco);
+            var request = new HttpRequestMessage(HttpMethod.Post, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
             request.Content = content;
 

@@ -176,7 +176,7 @@ namespace NorraVan.Service
 
             ServicePointManager.ServerCertificateValidationCallback = Validator;
 
-            var request = new HttpRequestMessage(HttpMethod.Get, Endereco);
+            var request = new HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
 
             var httpResponse = await httpResp.SendAsync(request);

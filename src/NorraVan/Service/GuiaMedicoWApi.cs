@@ -105,7 +105,7 @@ namespace NorraVan.Service
             System.Net.ServicePointManager.ServerCertificateValidationCallback =
             new System.Net.Security.RemoteCertificateValidationCallback(Validator);
             System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
-            System.Net.Http.HttpRequestMessage request = new System.Net.Http.HttpRequestMessage(HttpMethod.Get, Endereco);
+            System.Net.Http.HttpRequestMessage request = new System.Net.Http.HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             // The header value is the plain "user:password" string built by getStringAutorizacao.
             request.Headers.Add("Autenticacao", getStringAutorizacao());
             System.Net.Http.HttpResponseMessage response = await client.SendAsync(request);
@@ -184,7 +184,7 @@ namespace NorraVan.Service
             new System.Net.Security.RemoteCertificateValidationCallback(Validator);
             System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            System.Net.Http.HttpRequestMessage request = new System.Net.Http.HttpRequestMessage(HttpMethod.Post, Endereco);
+            System.Net.Http.HttpRequestMessage request = new System.Net.Http.HttpRequestMessage(HttpMethod.Post, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
             request.Content = new StringContent(conteudo, Encoding.UTF8, "application/json");
             System.Net.Http.HttpResponseMessage response = await client.SendAsync(request);

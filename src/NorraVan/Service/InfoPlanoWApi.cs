@@ -139,7 +139,7 @@ namespace NorraVan.Service
             System.Net.ServicePointManager.ServerCertificateValidationCallback =
             new System.Net.Security.RemoteCertificateValidationCallback(Validator);
             System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
-            System.Net.Http.HttpRequestMessage request = new System.Net.Http.HttpRequestMessage(HttpMethod.Get, Endereco);
+            System.Net.Http.HttpRequestMessage request = new System.Net.Http.HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
             System.Net.Http.HttpResponseMessage response = await client.SendAsync(request);
             if (response.IsSuccessStatusCode)

@@ -219,7 +219,7 @@ namespace NorraVan.Service
             // Executa a chamada HTTP.
             var httpResp = new HttpClient();
 
-            var request = new HttpRequestMessage(HttpMethod.Get, Endereco);
+            var request = new HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             // Every request carries the custom "Autenticacao" header built by
             // getStringAutorizacao.
             request.Headers.Add("Autenticacao", getStringAutorizacao());
