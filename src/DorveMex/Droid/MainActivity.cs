@@ -89,6 +89,8 @@ namespace DorveMex.Droid
                 /* 3 */ popupMenu.Menu.GetItem(indexMenu++).SetIntent(arAgendamentosIntent);
                 /* 4 */ popupMenu.Menu.GetItem(indexMenu++).SetIntent(new Intent(this, typeof(Farmacia_Inicio)));
                 /* 5 */ popupMenu.Menu.GetItem(indexMenu).SubMenu.GetItem(0).SetIntent(new Intent(this, typeof(ExameOrientacao_Inicio)));
+                /* 5 */ popupMenu.Menu.GetItem(indexMenu).SubMenu.GetItem(2).SetIntent(new Intent(this, typeof(ExamePreAgend_Inicio)));
+                /* 5 */ popupMenu.Menu.GetItem(indexMenu).SubMenu.GetItem(3).SetIntent(new Intent(this, typeof(ExamePreAgend_Simp_Inicio)));
                 /* 5 */ popupMenu.Menu.GetItem(indexMenu++).SubMenu.GetItem(1).SetIntent(resultadoExameIntent);
                 /* 6 */ popupMenu.Menu.GetItem(indexMenu++).SetIntent(autoatendimentoIntent);
                 /* 7 */ popupMenu.Menu.GetItem(indexMenu).SubMenu.GetItem(0).SetIntent(new Intent(this, typeof(UnidadeAtend_Telefones)));
