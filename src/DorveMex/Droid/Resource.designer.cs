@@ -1354,6 +1354,12 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090120
 			public const int item52 = 2131296544;
 			
+			// aapt resource value: 0x7f090176
+			public const int item53 = 2131296630;
+			
+			// aapt resource value: 0x7f090177
+			public const int item54 = 2131296631;
+			
 			// aapt resource value: 0x7f090121
 			public const int item6 = 2131296545;
 			
@@ -1372,32 +1378,32 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090126
 			public const int item74 = 2131296550;
 			
-			// aapt resource value: 0x7f090176
-			public const int layoutIndex = 2131296630;
-			
-			// aapt resource value: 0x7f090177
-			public const int layoutSelos = 2131296631;
-			
 			// aapt resource value: 0x7f090178
-			public const int linConsultaExameOriDetalhes = 2131296632;
+			public const int layoutIndex = 2131296632;
 			
 			// aapt resource value: 0x7f090179
-			public const int linDados = 2131296633;
+			public const int layoutSelos = 2131296633;
 			
 			// aapt resource value: 0x7f09017a
-			public const int linLeiaMaisExameOriDetalhes = 2131296634;
+			public const int linConsultaExameOriDetalhes = 2131296634;
 			
 			// aapt resource value: 0x7f09017b
-			public const int linLinha1 = 2131296635;
+			public const int linDados = 2131296635;
 			
 			// aapt resource value: 0x7f09017c
-			public const int linLinha2 = 2131296636;
+			public const int linLeiaMaisExameOriDetalhes = 2131296636;
 			
 			// aapt resource value: 0x7f09017d
-			public const int linLinha3 = 2131296637;
+			public const int linLinha1 = 2131296637;
 			
 			// aapt resource value: 0x7f09017e
-			public const int linLinha4 = 2131296638;
+			public const int linLinha2 = 2131296638;
+			
+			// aapt resource value: 0x7f09017f
+			public const int linLinha3 = 2131296639;
+			
+			// aapt resource value: 0x7f090180
+			public const int linLinha4 = 2131296640;
 			
 			// aapt resource value: 0x7f090000
 			public const int linearLayout1 = 2131296256;
@@ -1417,41 +1423,41 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f09002c
 			public const int linearLayout6 = 2131296300;
 			
-			// aapt resource value: 0x7f09017f
-			public const int linha2 = 2131296639;
-			
-			// aapt resource value: 0x7f090180
-			public const int linha3 = 2131296640;
-			
 			// aapt resource value: 0x7f090181
-			public const int listaServico = 2131296641;
+			public const int linha2 = 2131296641;
 			
 			// aapt resource value: 0x7f090182
-			public const int llAcred = 2131296642;
+			public const int linha3 = 2131296642;
 			
 			// aapt resource value: 0x7f090183
-			public const int llAreaAtuacao = 2131296643;
+			public const int listaServico = 2131296643;
 			
 			// aapt resource value: 0x7f090184
-			public const int llCabecalho = 2131296644;
+			public const int llAcred = 2131296644;
 			
 			// aapt resource value: 0x7f090185
-			public const int llMaisInfo = 2131296645;
+			public const int llAreaAtuacao = 2131296645;
 			
 			// aapt resource value: 0x7f090186
-			public const int llServico = 2131296646;
+			public const int llCabecalho = 2131296646;
 			
 			// aapt resource value: 0x7f090187
-			public const int llUrgenciaEmergencia = 2131296647;
+			public const int llMaisInfo = 2131296647;
 			
 			// aapt resource value: 0x7f090188
-			public const int lnMelhorHorario = 2131296648;
+			public const int llServico = 2131296648;
 			
 			// aapt resource value: 0x7f090189
-			public const int lnMensagem = 2131296649;
+			public const int llUrgenciaEmergencia = 2131296649;
 			
 			// aapt resource value: 0x7f09018a
-			public const int lnObservacoes = 2131296650;
+			public const int lnMelhorHorario = 2131296650;
+			
+			// aapt resource value: 0x7f09018b
+			public const int lnMensagem = 2131296651;
+			
+			// aapt resource value: 0x7f09018c
+			public const int lnObservacoes = 2131296652;
 			
 			// aapt resource value: 0x7f0900fa
 			public const int marcaDaldaren = 2131296506;
@@ -1504,101 +1510,101 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f090101
 			public const int rbtn_Servicos = 2131296513;
 			
-			// aapt resource value: 0x7f09018b
-			public const int rdp_btn_Autenticar = 2131296651;
-			
-			// aapt resource value: 0x7f09018c
-			public const int rdp_btn_Continuar = 2131296652;
-			
 			// aapt resource value: 0x7f09018d
-			public const int rdp_btn_Menu = 2131296653;
+			public const int rdp_btn_Autenticar = 2131296653;
 			
 			// aapt resource value: 0x7f09018e
-			public const int rdp_edt_Celular = 2131296654;
+			public const int rdp_btn_Continuar = 2131296654;
 			
 			// aapt resource value: 0x7f09018f
-			public const int rdp_edt_Email = 2131296655;
+			public const int rdp_btn_Menu = 2131296655;
 			
 			// aapt resource value: 0x7f090190
-			public const int rdp_edt_NomeUsuario = 2131296656;
+			public const int rdp_edt_Celular = 2131296656;
 			
 			// aapt resource value: 0x7f090191
-			public const int rdp_edt_NumCartao1 = 2131296657;
+			public const int rdp_edt_Email = 2131296657;
 			
 			// aapt resource value: 0x7f090192
-			public const int rdp_edt_NumCartao2 = 2131296658;
+			public const int rdp_edt_NomeUsuario = 2131296658;
 			
 			// aapt resource value: 0x7f090193
-			public const int rdp_edt_NumCartao3 = 2131296659;
+			public const int rdp_edt_NumCartao1 = 2131296659;
 			
 			// aapt resource value: 0x7f090194
-			public const int rdp_edt_NumCartao4 = 2131296660;
+			public const int rdp_edt_NumCartao2 = 2131296660;
 			
 			// aapt resource value: 0x7f090195
-			public const int rdp_edt_NumCartao5 = 2131296661;
+			public const int rdp_edt_NumCartao3 = 2131296661;
 			
 			// aapt resource value: 0x7f090196
-			public const int rdp_edt_Telefone = 2131296662;
+			public const int rdp_edt_NumCartao4 = 2131296662;
 			
 			// aapt resource value: 0x7f090197
-			public const int rdp_lyt_NumCartao = 2131296663;
+			public const int rdp_edt_NumCartao5 = 2131296663;
 			
 			// aapt resource value: 0x7f090198
-			public const int rdp_rbtn_CartaoCad = 2131296664;
+			public const int rdp_edt_Telefone = 2131296664;
 			
 			// aapt resource value: 0x7f090199
-			public const int rdp_rbtn_NaoDaldaren = 2131296665;
+			public const int rdp_lyt_NumCartao = 2131296665;
 			
 			// aapt resource value: 0x7f09019a
-			public const int rdp_rbtn_OutroCartao = 2131296666;
+			public const int rdp_rbtn_CartaoCad = 2131296666;
 			
 			// aapt resource value: 0x7f09019b
-			public const int rdp_spn_NumCartao = 2131296667;
+			public const int rdp_rbtn_NaoDaldaren = 2131296667;
 			
 			// aapt resource value: 0x7f09019c
-			public const int rdp_txv_Mensagem = 2131296668;
+			public const int rdp_rbtn_OutroCartao = 2131296668;
 			
 			// aapt resource value: 0x7f09019d
-			public const int relLayout5 = 2131296669;
+			public const int rdp_spn_NumCartao = 2131296669;
 			
 			// aapt resource value: 0x7f09019e
-			public const int relLayout6 = 2131296670;
+			public const int rdp_txv_Mensagem = 2131296670;
 			
 			// aapt resource value: 0x7f09019f
-			public const int row_detail = 2131296671;
+			public const int relLayout5 = 2131296671;
 			
 			// aapt resource value: 0x7f0901a0
-			public const int row_detail2 = 2131296672;
+			public const int relLayout6 = 2131296672;
 			
 			// aapt resource value: 0x7f0901a1
-			public const int row_detail3 = 2131296673;
+			public const int row_detail = 2131296673;
 			
 			// aapt resource value: 0x7f0901a2
-			public const int row_detail4 = 2131296674;
+			public const int row_detail2 = 2131296674;
 			
 			// aapt resource value: 0x7f0901a3
-			public const int row_detail5 = 2131296675;
+			public const int row_detail3 = 2131296675;
 			
 			// aapt resource value: 0x7f0901a4
-			public const int row_detail6 = 2131296676;
+			public const int row_detail4 = 2131296676;
 			
 			// aapt resource value: 0x7f0901a5
-			public const int row_detail7 = 2131296677;
+			public const int row_detail5 = 2131296677;
 			
 			// aapt resource value: 0x7f0901a6
-			public const int row_header = 2131296678;
+			public const int row_detail6 = 2131296678;
 			
 			// aapt resource value: 0x7f0901a7
-			public const int scrollModelosView = 2131296679;
+			public const int row_detail7 = 2131296679;
+			
+			// aapt resource value: 0x7f0901a8
+			public const int row_header = 2131296680;
+			
+			// aapt resource value: 0x7f0901a9
+			public const int scrollModelosView = 2131296681;
 			
 			// aapt resource value: 0x7f090051
 			public const int scrollView1 = 2131296337;
 			
-			// aapt resource value: 0x7f0901a8
-			public const int scvConteudo = 2131296680;
+			// aapt resource value: 0x7f0901aa
+			public const int scvConteudo = 2131296682;
 			
-			// aapt resource value: 0x7f0901a9
-			public const int scvInfo = 2131296681;
+			// aapt resource value: 0x7f0901ab
+			public const int scvInfo = 2131296683;
 			
 			// aapt resource value: 0x7f09002f
 			public const int separador = 2131296303;
@@ -1615,41 +1621,41 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900dd
 			public const int sideIndex = 2131296477;
 			
-			// aapt resource value: 0x7f0901aa
-			public const int spnAreaAtuacao = 2131296682;
-			
-			// aapt resource value: 0x7f0901ab
-			public const int spnBairro = 2131296683;
-			
 			// aapt resource value: 0x7f0901ac
-			public const int spnCidade = 2131296684;
+			public const int spnAreaAtuacao = 2131296684;
 			
 			// aapt resource value: 0x7f0901ad
-			public const int spnEspecialidade = 2131296685;
+			public const int spnBairro = 2131296685;
 			
 			// aapt resource value: 0x7f0901ae
-			public const int spnNumCartao = 2131296686;
+			public const int spnCidade = 2131296686;
 			
 			// aapt resource value: 0x7f0901af
-			public const int spnPeriodo = 2131296687;
+			public const int spnEspecialidade = 2131296687;
 			
 			// aapt resource value: 0x7f0901b0
-			public const int spnPlano = 2131296688;
+			public const int spnNumCartao = 2131296688;
 			
 			// aapt resource value: 0x7f0901b1
-			public const int spnQualificacao = 2131296689;
+			public const int spnPeriodo = 2131296689;
 			
 			// aapt resource value: 0x7f0901b2
-			public const int spnSolExamePreAgend_Medico1 = 2131296690;
+			public const int spnPlano = 2131296690;
 			
 			// aapt resource value: 0x7f0901b3
-			public const int spnSolExamePreAgend_Medico2 = 2131296691;
+			public const int spnQualificacao = 2131296691;
 			
 			// aapt resource value: 0x7f0901b4
-			public const int spnTipoRecurso = 2131296692;
+			public const int spnSolExamePreAgend_Medico1 = 2131296692;
 			
 			// aapt resource value: 0x7f0901b5
-			public const int spn_CartaoCadastrado = 2131296693;
+			public const int spnSolExamePreAgend_Medico2 = 2131296693;
+			
+			// aapt resource value: 0x7f0901b6
+			public const int spnTipoRecurso = 2131296694;
+			
+			// aapt resource value: 0x7f0901b7
+			public const int spn_CartaoCadastrado = 2131296695;
 			
 			// aapt resource value: 0x7f090011
 			public const int tableLayout1 = 2131296273;
@@ -1681,14 +1687,14 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900d3
 			public const int tableRow7 = 2131296467;
 			
-			// aapt resource value: 0x7f0901b6
-			public const int textHome = 2131296694;
-			
-			// aapt resource value: 0x7f0901b7
-			public const int textPlano = 2131296695;
-			
 			// aapt resource value: 0x7f0901b8
-			public const int textdadosPesquisa = 2131296696;
+			public const int textHome = 2131296696;
+			
+			// aapt resource value: 0x7f0901b9
+			public const int textPlano = 2131296697;
+			
+			// aapt resource value: 0x7f0901ba
+			public const int textdadosPesquisa = 2131296698;
 			
 			// aapt resource value: 0x7f0900f0
 			public const int texto_acred1 = 2131296496;
@@ -1702,242 +1708,242 @@ namespace DorveMex.Droid {
 			// aapt resource value: 0x7f0900f9
 			public const int texto_acred4 = 2131296505;
 			
-			// aapt resource value: 0x7f0901b9
-			public const int title = 2131296697;
+			// aapt resource value: 0x7f0901bb
+			public const int title = 2131296699;
 			
 			// aapt resource value: 0x7f090113
 			public const int tvwTitulo = 2131296531;
 			
-			// aapt resource value: 0x7f0901ba
-			public const int txtAreaAtuacao = 2131296698;
-			
-			// aapt resource value: 0x7f0901bb
-			public const int txtBairro = 2131296699;
-			
 			// aapt resource value: 0x7f0901bc
-			public const int txtCNPJ = 2131296700;
+			public const int txtAreaAtuacao = 2131296700;
 			
 			// aapt resource value: 0x7f0901bd
-			public const int txtCaboEspecialidade = 2131296701;
+			public const int txtBairro = 2131296701;
 			
 			// aapt resource value: 0x7f0901be
-			public const int txtCepCidade = 2131296702;
+			public const int txtCNPJ = 2131296702;
 			
 			// aapt resource value: 0x7f0901bf
-			public const int txtDataAdmissao = 2131296703;
+			public const int txtCaboEspecialidade = 2131296703;
 			
 			// aapt resource value: 0x7f0901c0
-			public const int txtEmail = 2131296704;
+			public const int txtCepCidade = 2131296704;
 			
 			// aapt resource value: 0x7f0901c1
-			public const int txtEndereco = 2131296705;
+			public const int txtDataAdmissao = 2131296705;
 			
 			// aapt resource value: 0x7f0901c2
-			public const int txtEspecialidade = 2131296706;
+			public const int txtEmail = 2131296706;
 			
 			// aapt resource value: 0x7f0901c3
-			public const int txtNomeFantasia = 2131296707;
+			public const int txtEndereco = 2131296707;
 			
 			// aapt resource value: 0x7f0901c4
-			public const int txtNomeFantasiaCabecalho = 2131296708;
+			public const int txtEspecialidade = 2131296708;
 			
 			// aapt resource value: 0x7f0901c5
-			public const int txtResponsavelTecnico = 2131296709;
+			public const int txtNomeFantasia = 2131296709;
 			
 			// aapt resource value: 0x7f0901c6
-			public const int txtServico = 2131296710;
+			public const int txtNomeFantasiaCabecalho = 2131296710;
 			
 			// aapt resource value: 0x7f0901c7
-			public const int txtTelefone = 2131296711;
+			public const int txtResponsavelTecnico = 2131296711;
 			
 			// aapt resource value: 0x7f0901c8
-			public const int txtTipoPrestador = 2131296712;
+			public const int txtServico = 2131296712;
 			
 			// aapt resource value: 0x7f0901c9
-			public const int txvArquivo = 2131296713;
+			public const int txtTelefone = 2131296713;
 			
 			// aapt resource value: 0x7f0901ca
-			public const int txvBairro = 2131296714;
+			public const int txtTipoPrestador = 2131296714;
 			
 			// aapt resource value: 0x7f0901cb
-			public const int txvCabBairro = 2131296715;
+			public const int txvArquivo = 2131296715;
 			
 			// aapt resource value: 0x7f0901cc
-			public const int txvCabCidade = 2131296716;
+			public const int txvBairro = 2131296716;
 			
 			// aapt resource value: 0x7f0901cd
-			public const int txvCabPlano = 2131296717;
+			public const int txvCabBairro = 2131296717;
 			
 			// aapt resource value: 0x7f0901ce
-			public const int txvCartaoAut = 2131296718;
+			public const int txvCabCidade = 2131296718;
 			
 			// aapt resource value: 0x7f0901cf
-			public const int txvCidade = 2131296719;
+			public const int txvCabPlano = 2131296719;
 			
 			// aapt resource value: 0x7f0901d0
-			public const int txvDados = 2131296720;
+			public const int txvCartaoAut = 2131296720;
 			
 			// aapt resource value: 0x7f0901d1
-			public const int txvDadosConsulta = 2131296721;
+			public const int txvCidade = 2131296721;
 			
 			// aapt resource value: 0x7f0901d2
-			public const int txvDescrExame = 2131296722;
+			public const int txvDados = 2131296722;
 			
 			// aapt resource value: 0x7f0901d3
-			public const int txvDias1a3 = 2131296723;
+			public const int txvDadosConsulta = 2131296723;
 			
 			// aapt resource value: 0x7f0901d4
-			public const int txvDias3a5 = 2131296724;
+			public const int txvDescrExame = 2131296724;
 			
 			// aapt resource value: 0x7f0901d5
-			public const int txvDias5a7 = 2131296725;
+			public const int txvDias1a3 = 2131296725;
 			
 			// aapt resource value: 0x7f0901d6
-			public const int txvDomings = 2131296726;
+			public const int txvDias3a5 = 2131296726;
 			
 			// aapt resource value: 0x7f0901d7
-			public const int txvEmail = 2131296727;
+			public const int txvDias5a7 = 2131296727;
 			
 			// aapt resource value: 0x7f0901d8
-			public const int txvEndCid = 2131296728;
+			public const int txvDomings = 2131296728;
 			
 			// aapt resource value: 0x7f0901d9
-			public const int txvEndereco = 2131296729;
+			public const int txvEmail = 2131296729;
 			
 			// aapt resource value: 0x7f0901da
-			public const int txvFeriados = 2131296730;
+			public const int txvEndCid = 2131296730;
 			
 			// aapt resource value: 0x7f0901db
-			public const int txvFone1 = 2131296731;
+			public const int txvEndereco = 2131296731;
 			
 			// aapt resource value: 0x7f0901dc
-			public const int txvFone2 = 2131296732;
+			public const int txvFeriados = 2131296732;
 			
 			// aapt resource value: 0x7f0901dd
-			public const int txvFone3 = 2131296733;
+			public const int txvFone1 = 2131296733;
 			
 			// aapt resource value: 0x7f0901de
-			public const int txvHorarios1 = 2131296734;
+			public const int txvFone2 = 2131296734;
 			
 			// aapt resource value: 0x7f0901df
-			public const int txvHorarios2 = 2131296735;
+			public const int txvFone3 = 2131296735;
 			
 			// aapt resource value: 0x7f0901e0
-			public const int txvHorarios3 = 2131296736;
+			public const int txvHorarios1 = 2131296736;
 			
 			// aapt resource value: 0x7f0901e1
-			public const int txvItem = 2131296737;
+			public const int txvHorarios2 = 2131296737;
 			
 			// aapt resource value: 0x7f0901e2
-			public const int txvItemHorario = 2131296738;
+			public const int txvHorarios3 = 2131296738;
 			
 			// aapt resource value: 0x7f0901e3
-			public const int txvItemSubtit = 2131296739;
+			public const int txvItem = 2131296739;
 			
 			// aapt resource value: 0x7f0901e4
-			public const int txvLinha1Cab1 = 2131296740;
+			public const int txvItemHorario = 2131296740;
 			
 			// aapt resource value: 0x7f0901e5
-			public const int txvLinha1Cab2 = 2131296741;
+			public const int txvItemSubtit = 2131296741;
 			
 			// aapt resource value: 0x7f0901e6
-			public const int txvLinha1Cab3 = 2131296742;
+			public const int txvLinha1Cab1 = 2131296742;
 			
 			// aapt resource value: 0x7f0901e7
-			public const int txvLinha1Cab4 = 2131296743;
+			public const int txvLinha1Cab2 = 2131296743;
 			
 			// aapt resource value: 0x7f0901e8
-			public const int txvLinha1Desc1 = 2131296744;
+			public const int txvLinha1Cab3 = 2131296744;
 			
 			// aapt resource value: 0x7f0901e9
-			public const int txvLinha1Desc2 = 2131296745;
+			public const int txvLinha1Cab4 = 2131296745;
 			
 			// aapt resource value: 0x7f0901ea
-			public const int txvLinha1Desc3 = 2131296746;
+			public const int txvLinha1Desc1 = 2131296746;
 			
 			// aapt resource value: 0x7f0901eb
-			public const int txvLinha1Desc4 = 2131296747;
+			public const int txvLinha1Desc2 = 2131296747;
 			
 			// aapt resource value: 0x7f0901ec
-			public const int txvLogradouro = 2131296748;
+			public const int txvLinha1Desc3 = 2131296748;
 			
 			// aapt resource value: 0x7f0901ed
-			public const int txvMelhorHorario = 2131296749;
+			public const int txvLinha1Desc4 = 2131296749;
 			
 			// aapt resource value: 0x7f0901ee
-			public const int txvMensagem = 2131296750;
+			public const int txvLogradouro = 2131296750;
 			
 			// aapt resource value: 0x7f0901ef
-			public const int txvMensagem1 = 2131296751;
+			public const int txvMelhorHorario = 2131296751;
 			
 			// aapt resource value: 0x7f0901f0
-			public const int txvMensagem2 = 2131296752;
+			public const int txvMensagem = 2131296752;
 			
 			// aapt resource value: 0x7f0901f1
-			public const int txvMensagem3 = 2131296753;
+			public const int txvMensagem1 = 2131296753;
 			
 			// aapt resource value: 0x7f0901f2
-			public const int txvMensagemConsultaExameOriDetalhes = 2131296754;
+			public const int txvMensagem2 = 2131296754;
 			
 			// aapt resource value: 0x7f0901f3
-			public const int txvNome = 2131296755;
+			public const int txvMensagem3 = 2131296755;
 			
 			// aapt resource value: 0x7f0901f4
-			public const int txvNomeMedico1 = 2131296756;
+			public const int txvMensagemConsultaExameOriDetalhes = 2131296756;
 			
 			// aapt resource value: 0x7f0901f5
-			public const int txvNomeMedico2 = 2131296757;
+			public const int txvNome = 2131296757;
 			
 			// aapt resource value: 0x7f0901f6
-			public const int txvObs2 = 2131296758;
+			public const int txvNomeMedico1 = 2131296758;
 			
 			// aapt resource value: 0x7f0901f7
-			public const int txvObservacao = 2131296759;
+			public const int txvNomeMedico2 = 2131296759;
 			
 			// aapt resource value: 0x7f0901f8
-			public const int txvObservacoes = 2131296760;
+			public const int txvObs2 = 2131296760;
 			
 			// aapt resource value: 0x7f0901f9
-			public const int txvPrecoAVista = 2131296761;
+			public const int txvObservacao = 2131296761;
 			
 			// aapt resource value: 0x7f0901fa
-			public const int txvPrecoConvenio = 2131296762;
+			public const int txvObservacoes = 2131296762;
 			
 			// aapt resource value: 0x7f0901fb
-			public const int txvPrincipioAtivo = 2131296763;
+			public const int txvPrecoAVista = 2131296763;
 			
 			// aapt resource value: 0x7f0901fc
-			public const int txvTelefone = 2131296764;
+			public const int txvPrecoConvenio = 2131296764;
 			
 			// aapt resource value: 0x7f0901fd
-			public const int txvTelefones = 2131296765;
+			public const int txvPrincipioAtivo = 2131296765;
 			
 			// aapt resource value: 0x7f0901fe
-			public const int txvTitulo = 2131296766;
+			public const int txvTelefone = 2131296766;
 			
 			// aapt resource value: 0x7f0901ff
-			public const int txvUsuario = 2131296767;
+			public const int txvTelefones = 2131296767;
 			
 			// aapt resource value: 0x7f090200
-			public const int txvValidade = 2131296768;
+			public const int txvTitulo = 2131296768;
 			
 			// aapt resource value: 0x7f090201
-			public const int txvVersao = 2131296769;
+			public const int txvUsuario = 2131296769;
 			
 			// aapt resource value: 0x7f090202
-			public const int txv_CartaoAutenticado = 2131296770;
+			public const int txvValidade = 2131296770;
 			
 			// aapt resource value: 0x7f090203
-			public const int txv_Mensagem = 2131296771;
+			public const int txvVersao = 2131296771;
 			
 			// aapt resource value: 0x7f090204
-			public const int txv_NomeBenef = 2131296772;
+			public const int txv_CartaoAutenticado = 2131296772;
 			
 			// aapt resource value: 0x7f090205
-			public const int webView = 2131296773;
+			public const int txv_Mensagem = 2131296773;
 			
 			// aapt resource value: 0x7f090206
-			public const int webView1 = 2131296774;
+			public const int txv_NomeBenef = 2131296774;
+			
+			// aapt resource value: 0x7f090207
+			public const int webView = 2131296775;
+			
+			// aapt resource value: 0x7f090208
+			public const int webView1 = 2131296776;
 			
 			// aapt resource value: 0x7f09009c
 			public const int webvResExam = 2131296412;
