@@ -113,10 +113,9 @@ namespace Device
             Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message);
             var inner = e.InnerException;
             if (inner != null) Console.WriteLine("  " + inner.GetType().Name + ": " + inner.Message);
-            // The harness's own errors (a wrong id, no list on the screen...) need no stack trace.
-            bool doHarness = e.TargetSite?.DeclaringType == typeof(Dispositivo) && inner == null;
+            // Only errors raised in the app's code get a stack trace, not the harness's own (a wrong id...).
             var pilha = (inner ?? e).StackTrace;
-            if (pilha != null && !doHarness)
+            if (pilha != null && (pilha.Contains("DorveMex.") || pilha.Contains("NorraVan.")))
                 foreach (var l in pilha.Split('\n').Take(6)) Console.WriteLine("  " + l.Trim());
         }
     }
