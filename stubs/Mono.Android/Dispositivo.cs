@@ -551,6 +551,7 @@ namespace Android.App
         public bool Tap(View v)
         {
             ChecarThread();
+            while (!v.Clicavel && v.pai != null && !(v.pai is AdapterView)) v = v.pai;
             popup = null; menuAberto = null;
             if (!v.Mostrado || !v.Enabled) { WaitIdle(); return false; }
             if (!v.AvisarToque(50, v.Height / 2f))
@@ -653,10 +654,24 @@ namespace Android.App
         /// <summary>The texts of row n, as on the screen.</summary>
         public string RowText(int n) => Resumo(Row(n));
 
-        /// <summary>Taps the view with that id inside row n (group n of an expandable list).</summary>
-        public bool TapInRow(int n, string idName) => Tap(Dentro(Row(n), idName, "row " + n));
-        /// <summary>Taps the view with that id inside child c of group g.</summary>
-        public bool TapInChild(int g, int c, string idName) => Tap(Dentro(Child(g, c), idName, "child " + g + "." + c));
+        /// <summary>Taps the view with that id inside row n (group n of an expandable list); a view that takes
+        /// no taps (nor do its parents inside the row) passes the tap to the row, as on Android.</summary>
+        public bool TapInRow(int n, string idName)
+        {
+            var v = Dentro(Row(n), idName, "row " + n);
+            return Clicavel(v) ? Tap(v) : TapRow(n);
+        }
+        /// <summary>Taps the view with that id inside child c of group g (or the child itself, as TapInRow).</summary>
+        public bool TapInChild(int g, int c, string idName)
+        {
+            var v = Dentro(Child(g, c), idName, "child " + g + "." + c);
+            return Clicavel(v) ? Tap(v) : TapChild(g, c);
+        }
+        static bool Clicavel(View v)
+        {
+            for (; v != null && !(v is AdapterView); v = v.pai) if (v.Clicavel) return true;
+            return false;
+        }
 
         View Dentro(View row, string idName, string onde)
             => row.AcharPorId(IdOf(idName)) ?? throw new InvalidOperationException("no view '" + idName + "' in " + onde);

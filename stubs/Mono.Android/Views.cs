@@ -108,6 +108,9 @@ namespace Android.Views
         }
         internal virtual void AntesDoClique() { }
         internal bool TemClique => Click != null;
+        internal bool TemToque => Touch != null;
+        /// <summary>Takes a tap itself; a tap on any other view goes to its parent (as on Android).</summary>
+        internal bool Clicavel => Click != null || Touch != null || Clickable || FocusableInTouchMode;
 
         public bool RequestFocus()
         {
