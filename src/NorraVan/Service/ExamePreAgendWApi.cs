@@ -400,11 +400,11 @@ namespace NorraVan.Service
                     benef.NrTelefone = telefone;
                     benef.NrCelular = celular;
                     benef.TxEmail = email;
-                    if (String.IsNullOrEmpty(email))
+                    if (!String.IsNullOrEmpty(email))
                     {
                         benef.TxRecebeMsgEletronica = "S";
                     }
-                    if (String.IsNullOrEmpty(celular))
+                    if (!String.IsNullOrEmpty(celular))
                     {
                         benef.TxRecebeMsgSms = "S";
                     }
