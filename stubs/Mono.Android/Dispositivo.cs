@@ -781,7 +781,7 @@ namespace Android.App
 
         void Desenhar(Activity a, View v, int nivel, StringBuilder sb)
         {
-            if (v.Visibility != ViewStates.Visible) return;
+            if (v.Visibility != ViewStates.Visible || v.Height == 0) return;
             string ind = new string(' ', 2 * nivel);
             string nome = v.Id != 0 ? (RecursosDe(a).NomeDoId(v.Id) ?? "#" + v.Id) : null;
             string off = v.Enabled ? "" : " (disabled)";

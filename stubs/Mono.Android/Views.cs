@@ -86,8 +86,8 @@ namespace Android.Views
             set { enabled = value; Dispositivo.Mexeu(context); }
         }
         public virtual int Id { get => id; set => id = value; }
-        /// <summary>Views are "laid out" with a fixed height (0 when Gone).</summary>
-        public int Height => Visibility == ViewStates.Gone ? 0 : AlturaPadrao;
+        /// <summary>Views are "laid out" with a fixed height (0 when Gone or given a layout height of 0).</summary>
+        public int Height => Visibility == ViewStates.Gone || LayoutParameters?.Height == 0 ? 0 : AlturaPadrao;
         internal virtual int AlturaPadrao => 100;
         public Context Context => context;
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; } = new ViewGroup.LayoutParams(-1, -2);
@@ -133,13 +133,13 @@ namespace Android.Views
             return e.Handled;
         }
 
-        /// <summary>Visible, and so are all its parents.</summary>
+        /// <summary>Visible, and so are all its parents; a layout height of 0 leaves nothing to see or tap.</summary>
         internal bool Mostrado
         {
             get
             {
                 for (View v = this; v != null; v = v.pai)
-                    if (v.Visibility != ViewStates.Visible) return false;
+                    if (v.Visibility != ViewStates.Visible || v.LayoutParameters?.Height == 0) return false;
                 return true;
             }
         }
