@@ -13,6 +13,7 @@ namespace NorraVan.Model
             //empty
         }
 
+        [PrimaryKey, AutoIncrement]
         public int ID { get; set; }
         public String Servico { get; set; }
         public String Telefone { get; set; }
