@@ -270,7 +270,7 @@ namespace DorveMex.Droid.View
                 contAcred = setImagem(acred_PALC, Resource.Drawable.icone_palc, contAcred);
 
                 //para indicações
-                int contIndic = 0;
+                int contIndic = contAcred;
                 contIndic = setImagem(indic_E, Resource.Drawable.icone_indica_cat_e, contIndic);
                 contIndic = setImagem(indic_N, Resource.Drawable.icone_indica_cat_n, contIndic);
                 contIndic = setImagem(indic_P, Resource.Drawable.icone_indica_cat_p, contIndic);
@@ -279,10 +279,10 @@ namespace DorveMex.Droid.View
 
                 // Only slots that were filled stay visible; for example, a count of 2 shows slots
                 // 1 and 2 and removes 3 and 4 from the layout.
-                FindViewById<ImageView>(Resource.Id.icoAcred1).Visibility = contAcred >= 1 ? ViewStates.Visible : ViewStates.Gone;
-                FindViewById<ImageView>(Resource.Id.icoAcred2).Visibility = contAcred >= 2 ? ViewStates.Visible : ViewStates.Gone;
-                FindViewById<ImageView>(Resource.Id.icoAcred3).Visibility = contAcred >= 3 ? ViewStates.Visible : ViewStates.Gone;
-                FindViewById<ImageView>(Resource.Id.icoAcred4).Visibility = contAcred >= 4 ? ViewStates.Visible : ViewStates.Gone;
+                FindViewById<ImageView>(Resource.Id.icoAcred1).Visibility = contIndic >= 1 ? ViewStates.Visible : ViewStates.Gone;
+                FindViewById<ImageView>(Resource.Id.icoAcred2).Visibility = contIndic >= 2 ? ViewStates.Visible : ViewStates.Gone;
+                FindViewById<ImageView>(Resource.Id.icoAcred3).Visibility = contIndic >= 3 ? ViewStates.Visible : ViewStates.Gone;
+                FindViewById<ImageView>(Resource.Id.icoAcred4).Visibility = contIndic >= 4 ? ViewStates.Visible : ViewStates.Gone;
 
                 // With no accreditation and no indication flag at all, the whole icon row is
                 // removed and the button that opens the qualification screen is hidden.

@@ -1,0 +1,209 @@
+extern alias servidor;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Widget;
+using DorveMex.Droid;
+using NorraVan.Database;
+using NorraVan.Model;
+using Xunit;
+
+namespace DorveMex.Tests
+{
+    /// <summary>
+    /// The doctor guide through its screens: card check and update, search and results, details.
+    /// </summary>
+    public class GuiaMedicoTestes : TesteDeTela
+    {
+        const string Nenhum = "Nenhuma informação encontrada.";
+
+        void SalvarCartaoJoao()
+        {
+            new UsuarioDb().SaveItem(new Usuario { Nome = "João Pedro Souza", numCart1 = 18, numCart2 = 5447, numCart3 = 8, numCart4 = 1, numCart5 = 9 });
+        }
+
+        /// <summary>Atualizar on GuiaMedico_AtuDb, until the button reads Continuar again.</summary>
+        void Atualizar()
+        {
+            Assert.Equal("GuiaMedico_AtuDb", Tela);
+            dispositivo.Tap("btnCon");
+            Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("btnCon") == "Continuar"));
+            Assert.Equal("Atualização Concluída com sucesso!", dispositivo.TextOf("txvMensagem"));
+        }
+
+        /// <summary>From the launcher to the search form with the update done.</summary>
+        void AbrirPesquisa(string opcao)
+        {
+            Menu(1);
+            dispositivo.Tap(opcao);
+            dispositivo.Tap("btnContinuar");
+            Atualizar();
+            dispositivo.Tap("btnCon");
+            Assert.Equal("GuiaMedico_Filtro", Tela);
+        }
+
+        List<string> Itens(string spinner) =>
+            Enumerable.Range(0, dispositivo.Find<Spinner>(spinner).Count).Select(i => dispositivo.SpinnerItemText(spinner, i)).ToList();
+
+        void Escolher(string spinner, string texto) => dispositivo.Select(spinner, Itens(spinner).IndexOf(texto));
+
+        List<string> Pesquisar()
+        {
+            dispositivo.Tap("btnPesquisar");
+            Assert.Equal("GuiaMedico_Lista", Tela);
+            var nomes = Enumerable.Range(0, dispositivo.RowCount)
+                .Select(i => dispositivo.Row(i).FindViewById<TextView>(dispositivo.IdOf("campoNome")).Text.Split('(')[0].Trim()).ToList();
+            return nomes;
+        }
+
+        /// <summary>The name a provider has in the list: doctors their own, companies the trade name.</summary>
+        static string Exibido(servidor::Servidor.Prestador p) => p.Tipo == "0" ? p.Nome : p.NoFantasia;
+
+        [Fact]
+        public void InicioConfereCartaoEAtualizacaoGuardaPlanosEPrestadores()
+        {
+            SalvarCartaoJoao();
+            Menu(1);
+            Assert.Equal("GuiaMedico_Inicio", Tela);
+            dispositivo.Tap("btnAltRedeCredenc");
+            Assert.Equal("http://www.cooperativa-saude.example/AlteracaoRedeCredenciada/Rede/", dispositivo.OutsideIntents.Single(i => i.Kind == "browser").Data);
+
+            dispositivo.Tap("rbtn_OutroCartao");
+            foreach (var (campo, texto) in new[] { ("edtNumCart2", "5447"), ("edtNumCart3", "000008"), ("edtNumCart4", "05"), ("edtNumCart5", "1") })
+                dispositivo.Type(campo, texto);
+            dispositivo.Tap("btnAutenticar");
+            Assert.Equal("Não foi possível realizar a autenticação. Tente mais tarde.", dispositivo.TextOf("txvMensagem"));
+            Assert.False(dispositivo.Find("btnContinuar").Enabled);
+
+            // The only saved card is selected by itself and checked online.
+            dispositivo.Tap("rbtn_CartaoCad");
+            Assert.Equal("João Pedro Souza", dispositivo.TextOf("txvNome"));
+            Assert.Equal("0018.5447.000008.01.9", dispositivo.TextOf("txvCartaoAut"));
+            dispositivo.Tap("btnContinuar");
+            Atualizar();
+            Assert.True(dispositivo.Find<ProgressBar>("prbAtualizacao").Progress > 0);
+
+            var dados = servidor.Dados;
+            Assert.Equal(dados.Planos.Select(p => p.RegistroAns).OrderBy(x => x), new InfoPlanoDb().GetAllItems().Select(p => p.NrRegistro_ANS).OrderBy(x => x));
+            Assert.Equal("412345678", new InfoMeuPlanoDb().GetItemMeuPlano().NrRegistro_ANS);
+            int LinhasDe(IEnumerable<servidor::Servidor.Prestador> ps) => ps.Sum(p => p.Enderecos.Count * p.Especialidades.Count);
+            Assert.Equal(LinhasDe(dados.Prestadores.Where(p => p.Planos.Contains("412345678"))), new ParceiroDb().GetAllItems().Count());
+            dispositivo.Tap("btnCon");
+            Assert.Equal("GuiaMedico_Filtro", Tela);
+
+            // Without a card: Continuar at once, and the whole network.
+            dispositivo.Back();
+            dispositivo.Tap("rbtn_NaoDaldaren");
+            dispositivo.Tap("btnContinuar");
+            Atualizar();
+            Assert.Equal(LinhasDe(dados.Prestadores), new ParceiroDb().GetAllItems().Count());
+            dispositivo.Tap("btnCon");
+            Assert.Equal("GuiaMedico_Filtro", Tela);
+            Assert.True(Dispositivo.IsShown(dispositivo.Find("spnPlano")));
+        }
+
+        [Fact]
+        public void PesquisaFiltraARedeLocalPorCidadeEspecialidadeNomeEUrgencia()
+        {
+            AbrirPesquisa("rbtn_NaoDaldaren");
+            var rede = servidor.Dados.Prestadores;
+            dispositivo.Tap("imageButtonFavorito");
+            Assert.Equal("Não há favoritos cadastrados!", dispositivo.Toasts.Last());
+            Assert.Equal("GuiaMedico_Filtro", Tela);
+
+            Escolher("spnCidade", "Vale Dourado");
+            var bairros = rede.SelectMany(p => p.Enderecos).Where(e => e.Cidade == "Vale Dourado").Select(e => e.Bairro).Distinct().OrderBy(b => b);
+            Assert.Equal(new[] { "Todos" }.Concat(bairros), Itens("spnBairro"));
+            Escolher("spnEspecialidade", "Pediatria");
+            var esperados = rede.Where(p => p.Enderecos.Any(e => e.Cidade == "Vale Dourado") && p.Especialidades.Any(s => s.Nome == "Pediatria")).Select(Exibido);
+            Assert.Equal(esperados, Pesquisar());
+            Assert.Equal("Rua Quinze de Novembro, 88", dispositivo.Row(0).FindViewById<TextView>(dispositivo.IdOf("campoEndereco")).Text);
+            dispositivo.Back();
+
+            Escolher("spnCidade", "Todas");
+            dispositivo.Type("edtNome", "Ma");
+            Assert.Equal(rede.Select(Exibido).Where(n => n.IndexOf("ma", StringComparison.OrdinalIgnoreCase) >= 0).OrderBy(n => n, StringComparer.Ordinal), Pesquisar());
+            dispositivo.Back();
+
+            dispositivo.Type("edtNome", "");
+            dispositivo.Tap("chkUrgEmerg");
+            Assert.Equal(rede.Where(p => p.Urgencia == "S").Select(Exibido).OrderBy(n => n, StringComparer.Ordinal), Pesquisar());
+            dispositivo.Back();
+
+            dispositivo.Type("edtNome", "Zzz");
+            Assert.Equal(new[] { Nenhum }, Pesquisar());
+            dispositivo.Back();
+
+            dispositivo.Tap("chkUrgEmerg");
+            dispositivo.Type("edtNome", "Camila");
+            Assert.Single(Pesquisar());
+            dispositivo.TapRow(0);
+            Assert.Equal("GuiaMedico_Detalhes", Tela);
+        }
+
+        [Fact]
+        public void DetalhesLigamMostramMapaSelosPlanosIndicamEMarcamFavorito()
+        {
+            SalvarCartaoJoao();
+            AbrirPesquisa("rbtn_CartaoCad");
+            Escolher("spnCidade", "Todas");
+            dispositivo.Type("edtNome", "Hospital");
+            Assert.Equal(new[] { "Hospital Santa Brísida" }, Pesquisar());
+            dispositivo.TapRow(0);
+            Assert.Equal("Hospital Santa Brísida", dispositivo.TextOf("txtNomeFantasia"));
+            Assert.Equal("Avenida Santa Brísida, 1000", dispositivo.TextOf("txtEndereco"));
+            Assert.Equal("(11) 5555-5101", dispositivo.TextOf("txtTelefone"));
+            Assert.Contains("Pronto-Socorro Adulto", dispositivo.TextOf("txtEspecialidade"));
+            // ONA accreditation, then the Q indicator, each in its own slot.
+            Assert.Equal(Resource.Drawable.icone_ona, Dispositivo.ImageResourceOf(dispositivo.Find<ImageView>("icoAcred1")));
+            Assert.Equal(Resource.Drawable.icone_indica_cat_q, Dispositivo.ImageResourceOf(dispositivo.Find<ImageView>("icoAcred2")));
+            Assert.True(Dispositivo.IsShown(dispositivo.Find("icoAcred2")));
+
+            dispositivo.Tap("btnLigar");
+            Assert.Equal(("dialler", "tel:(11) 5555-5101"), (dispositivo.OutsideIntents.Last().Kind, dispositivo.OutsideIntents.Last().Data));
+            dispositivo.Tap("btnMostrarMapa");
+            Assert.Equal("maps", dispositivo.OutsideIntents.Last().Kind);
+            Assert.StartsWith("geo:0,0?q=Avenida Santa Brísida, 1000,+Centro,+Santa Brísida", dispositivo.OutsideIntents.Last().Data);
+            dispositivo.Tap("chkFavoritos");
+
+            dispositivo.Tap("btnMaisInfo");
+            Assert.StartsWith("ONA", dispositivo.TextOf("txvLinha1Cab1"));
+            Assert.StartsWith("Q", dispositivo.TextOf("txvLinha1Cab2"));
+            Assert.Contains("Acreditação", dispositivo.TextOf("txvLinha1Desc1"));
+            dispositivo.Back();
+            dispositivo.Tap("btnMaisInfoUrgEmerg");
+            Assert.Contains("Emergência", dispositivo.Screen());
+            dispositivo.Back();
+            dispositivo.Tap("btnMaisInfoPlano");
+            Assert.Equal(servidor.Dados.Planos.OrderBy(p => p.RegistroAns).Select(p => p.Nome),
+                Enumerable.Range(0, dispositivo.RowCount).Select(i => dispositivo.Row(i).FindViewById<TextView>(dispositivo.IdOf("row_header")).Text));
+            dispositivo.Back();
+
+            dispositivo.Tap("chkIndicacao");
+            Assert.Equal("João Pedro Souza", dispositivo.TextOf("edtNome"));
+            dispositivo.Type("edtEmail", "joao@exemplo");
+            dispositivo.Type("edtNomeAmigo", "Carla Dias");
+            dispositivo.Type("edtEmailAmigo", "carla@exemplo.com");
+            dispositivo.Tap("btnEnviarIndicacao");
+            Assert.Equal("E-mail inválido!", dispositivo.TextOf("txvMensagem"));
+            Assert.Empty(servidor.Indicacoes);
+            dispositivo.Type("edtEmail", "joao@exemplo.com");
+            dispositivo.Tap("btnEnviarIndicacao");
+            Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("txvMensagem") == "Indicação envidada!"));
+            var ind = servidor.Indicacoes.Single();
+            Assert.Equal(("João Pedro Souza", "Carla Dias", "carla@exemplo.com", "Hospital Santa Brísida"), (ind.NomeRemetente, ind.NomeDestinatario, ind.EmailDestinatario, ind.NomeMedico));
+
+            // Back to the guide start: with a favourite, Continuar opens the favourites.
+            while (Tela != "GuiaMedico_Inicio") dispositivo.Back();
+            dispositivo.Tap("btnContinuar");
+            Assert.Equal("Guia Médico - Favoritos", dispositivo.TextOf("textHome"));
+            Assert.Equal("Hospital Santa Brísida", dispositivo.Row(0).FindViewById<TextView>(dispositivo.IdOf("campoNome")).Text);
+            dispositivo.TapRow(0);
+            Assert.True(dispositivo.Find<CheckBox>("chkFavoritos").Checked);
+            dispositivo.Tap("chkFavoritos");
+            dispositivo.Back();
+            Assert.Equal(Nenhum, dispositivo.Row(0).FindViewById<TextView>(dispositivo.IdOf("campoNome")).Text);
+        }
+    }
+}
