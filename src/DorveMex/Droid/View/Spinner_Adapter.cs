@@ -56,7 +56,8 @@ namespace DorveMex.Droid.View
     public class CartaoCad_Adapter : Spinner_Adapter<Usuario>
     {
         public CartaoCad_Adapter(Activity context, int layout, List<Usuario> items) : base(context, layout, items) { }
-        protected override String Texto(Usuario item) { return item.Nome + " - " + item.NumCartaoFmt; }
+        // The screens put a placeholder with a blank name first, which shows as a blank row.
+        protected override String Texto(Usuario item) { return String.IsNullOrWhiteSpace(item.Nome) ? "" : item.Nome + " - " + item.NumCartaoFmt; }
     }
 
     public class CodigoDesc_Adapter : Spinner_Adapter<CodigoDesc>
