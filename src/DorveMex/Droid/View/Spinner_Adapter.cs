@@ -16,20 +16,19 @@ namespace DorveMex.Droid.View
     {
         Activity context;
         int layout;
-        int layoutDropDown;
         List<T> items;
 
         protected Spinner_Adapter(Activity context, int layout, List<T> items) : base()
         {
             this.context = context;
             this.layout = layout;
-            this.layoutDropDown = layout;
             this.items = items;
         }
 
         protected abstract String Texto(T item);
 
-        public void SetDropDownViewResource(int resource) { layoutDropDown = resource; }
+        // The drop-down rows are drawn by GetView with the item layout, so the resource is not kept.
+        public void SetDropDownViewResource(int resource) { }
 
         public T GetDados(int position) { return items[position]; }
 
