@@ -116,7 +116,7 @@ namespace Android.App
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
-        /// <summary>Saves the text of EditTexts and the state of CheckBoxes/RadioButtons that have an id.</summary>
+        /// <summary>Saves the text of EditTexts, the state of CheckBoxes/RadioButtons and the position of spinners that have an id.</summary>
         protected virtual void OnSaveInstanceState(Bundle outState)
         {
             foreach (var v in Dispositivo.Arvore(conteudo))
@@ -124,6 +124,7 @@ namespace Android.App
                 if (v.Id == 0) continue;
                 if (v is CompoundButton cb) outState.Put("android:view:" + v.Id, cb.Checked);
                 else if (v is EditText et) outState.Put("android:view:" + v.Id, et.Text);
+                else if (v is AbsSpinner sp) outState.Put("android:view:" + v.Id, sp.SelectedItemPosition);
             }
         }
         /// <summary>Restores what OnSaveInstanceState saved into the views with the same ids.</summary>
@@ -134,6 +135,7 @@ namespace Android.App
                 var v = conteudo?.AcharPorId(int.Parse(kv.Key.Substring(13)));
                 if (v is CompoundButton cb && kv.Value is bool b) cb.Checked = b;
                 else if (v is EditText et && kv.Value is string s) et.Text = s;
+                else if (v is AbsSpinner sp && kv.Value is int p) sp.SetSelection(p);
             }
         }
         protected virtual void OnActivityResult(int requestCode, [Android.Runtime.GeneratedEnum] Result resultCode, Intent data) { }

@@ -23,7 +23,7 @@ namespace Servidor
 
         void RotasGuiaMedico()
         {
-            // G1: one row per provider x address x specialty/area, for the plan of the contract and family
+            // G1: one row per provider x address x specialty/area x accreditation institution, for the plan of the contract and family
             // (the whole network without a card or with a card of zeros).
             Mapear(PrefixoGuia + "GuiaMedico/BuscaCompleta", "GET", "GuiaMedico", c =>
             {
@@ -34,7 +34,8 @@ namespace Servidor
                     var plano = PlanoDaFamilia(ct, fa);
                     prestadores = prestadores.Where(p => p.Planos.Contains(plano.RegistroAns));
                 }
-                var linhas = (from p in prestadores from e in p.Enderecos from s in p.Especialidades select new { p, e, s }).ToList();
+                var linhas = (from p in prestadores from e in p.Enderecos from s in p.Especialidades
+                              from i in (p.Instituicao ?? "").Split(',') select new { p, e, s, i = i.Trim() }).ToList();
                 if (linhas.Count == 0) throw new Falha(404, "Nenhum prestador para este plano");
                 int total = linhas.Select(x => x.p).Distinct().Count();
                 string V(string s) => s ?? "";
@@ -46,7 +47,7 @@ namespace Servidor
                     bairro = V(x.e.Bairro), cidade = V(x.e.Cidade), cep = V(x.e.Cep), telefone = V(x.e.Telefone), fax = V(x.e.Fax),
                     email = V(x.p.Email), tipoPrestador = V(x.p.Tipo), observacao = V(x.p.Observacao), aoUrgenciaEmergencia = V(x.p.Urgencia ?? "N"),
                     aoPublicaEmail = V(x.p.AoPublicaEmail), aoSituacao = "A", residencia = V(x.p.Residencia ?? "N"), profissional = V(x.p.PosGrad ?? "N"),
-                    eventos = V(x.p.Notivisa ?? "N"), qualidade = V(x.p.Qualiss ?? "N"), acreditado = V(x.p.Acreditado ?? "N"), instituicao = V(x.p.Instituicao),
+                    eventos = V(x.p.Notivisa ?? "N"), qualidade = V(x.p.Qualiss ?? "N"), acreditado = V(x.p.Acreditado ?? "N"), instituicao = x.i,
                     nivelAcred = V(x.p.NivelAcred), aoEspecialista = V(x.p.Especialista ?? "N"), nrEspRce = V(x.p.Rqe), crmRespTecnico = V(x.p.CrmRespTecnico),
                     respTecnico = V(x.p.RespTecnico), cdConselhoProf = V(x.p.CdConselhoProf), nrcgcCpf = V(x.p.NrCgcCpf), site = V(x.p.Site),
                     acreditacao = V(x.p.Acreditacao ?? "N"), codCidade = V(x.e.CodCidade), totalPrestadores = total

@@ -157,6 +157,9 @@ namespace DorveMex.Tests
             dispositivo.Tap("btnContinuar");
             Assert.Equal("Informe o período!", dispositivo.TextOf("txvMensagem"));
             Assert.Empty(servidor.Solicitacoes);
+            dispositivo.Select("spnPeriodo", 2);   // "Tarde" survives a rotation, as Android keeps a spinner's position
+            dispositivo.Rotate();
+            Assert.Equal(2, dispositivo.Find<Android.Widget.Spinner>("spnPeriodo").SelectedItemPosition);
 
             dispositivo.Tap("btnAnexar");
             dispositivo.Tap("rbtnArquivo");

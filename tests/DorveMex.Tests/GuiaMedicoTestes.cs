@@ -87,7 +87,7 @@ namespace DorveMex.Tests
             var dados = servidor.Dados;
             Assert.Equal(dados.Planos.Select(p => p.RegistroAns).OrderBy(x => x), new InfoPlanoDb().GetAllItems().Select(p => p.NrRegistro_ANS).OrderBy(x => x));
             Assert.Equal("412345678", new InfoMeuPlanoDb().GetItemMeuPlano().NrRegistro_ANS);
-            int LinhasDe(IEnumerable<servidor::Servidor.Prestador> ps) => ps.Sum(p => p.Enderecos.Count * p.Especialidades.Count);
+            int LinhasDe(IEnumerable<servidor::Servidor.Prestador> ps) => ps.Sum(p => p.Enderecos.Count * p.Especialidades.Count * (p.Instituicao ?? "").Split(',').Length);
             Assert.Equal(LinhasDe(dados.Prestadores.Where(p => p.Planos.Contains("412345678"))), new ParceiroDb().GetAllItems().Count());
             dispositivo.Tap("btnCon");
             Assert.Equal("GuiaMedico_Filtro", Tela);
@@ -135,7 +135,22 @@ namespace DorveMex.Tests
             Assert.Equal(new[] { Nenhum }, Pesquisar());
             dispositivo.Back();
 
+            // The seals: G1 sends one row per accreditation institution, so a lab with two is found by either.
             dispositivo.Tap("chkUrgEmerg");
+            dispositivo.Type("edtNome", "");
+            Escolher("spnQualificacao", Parceiro.QUALIF_PAD_NAC_QUAL);
+            const string Lab = "Laboratório Análise Certa";   // one row for each of its two addresses
+            Assert.Equal(new[] { "Clínica Bem Viver", "Hospital Santa Brísida", Lab, Lab }, Pesquisar());
+            dispositivo.TapRow(2);
+            Assert.Equal(new[] { Resource.Drawable.icone_dicq, Resource.Drawable.icone_palc },
+                new[] { "icoAcred1", "icoAcred2" }.Select(i => Dispositivo.ImageResourceOf(dispositivo.Find<ImageView>(i))));
+            dispositivo.Back();
+            dispositivo.Back();
+            Escolher("spnQualificacao", Parceiro.QUALIF_PAD_INT_QUAL);
+            Assert.Equal(new[] { "Centro de Diagnóstico Imagem Vale" }, Pesquisar());
+            dispositivo.Back();
+            Escolher("spnQualificacao", Parceiro.QUALIF_TUDO);
+
             dispositivo.Type("edtNome", "Camila");
             Assert.Single(Pesquisar());
             dispositivo.TapRow(0);
