@@ -66,5 +66,15 @@ namespace DorveMex.Tests
             Assert.Equal("O Número do Cartão deve ser da mesma Família de outros já cadastrados!", dispositivo.Toasts.Last());
             Assert.Equal("Usuario_Edicao", Tela);
         }
+
+        [Fact]
+        public void SemServidorAutenticacaoAvisaAFalha()
+        {
+            Menu(0);
+            dispositivo.Tap("AddCartao");
+            servidor.Parar();
+            Digitar("00185447000008000");
+            Assert.Equal("Não foi possível realizar a autenticação!", dispositivo.Toasts.Last());
+        }
     }
 }

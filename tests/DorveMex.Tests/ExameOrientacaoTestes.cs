@@ -68,5 +68,26 @@ namespace DorveMex.Tests
             Pesquisar("rbtnIniciaCom", "rbtnExameLaborat", "r");
             Assert.Equal(new[] { "RAIO X DE TÓRAX", "RESSONÂNCIA MAGNÉTICA DE CRÂNIO" }, Linhas());
         }
+
+        /// <summary>With the server unreachable, the guide, the details and the search report the failure.</summary>
+        [Fact]
+        public void SemServidorPdfDetalhesEPesquisaAvisamAFalha()
+        {
+            const string Falha = "Não foi possível selecionar os dados. Tente mais tarde.";
+            Menu(4, 0);
+            Pesquisar("rbtnContem", "rbtnExameLaborat", "glic");
+            dispositivo.TapRow(0);
+            servidor.Parar();
+            dispositivo.Tap("btnMaisInfoExameOriDetalhes");
+            Assert.Equal("Não foi possível baixar o arquivo. Tente mais tarde.", dispositivo.TextOf("txvMensagemConsultaExameOriDetalhes"));
+            Assert.Empty(dispositivo.OutsideIntents);
+
+            dispositivo.Back();
+            dispositivo.TapRow(1);
+            Assert.Equal(Falha, dispositivo.TextOf("txvMensagem"));
+            dispositivo.Back();
+            Pesquisar("rbtnContem", "rbtnExameLaborat", "glic");
+            Assert.Equal(Falha, dispositivo.TextOf("txvMensagem"));
+        }
     }
 }

@@ -197,5 +197,32 @@ namespace DorveMex.Tests
             dispositivo.Tap("btnVoltar");
             Assert.Equal("MainActivity", Tela);
         }
+
+        /// <summary>With the server unreachable, the search, the send and the member check report the failure.</summary>
+        [Fact]
+        public void SemServidorPesquisaEnvioEIdentificacaoAvisamAFalha()
+        {
+            Identificar(2);
+            Escolher("res", 1, 2);
+            dispositivo.Tap("imbAdicionar");
+            servidor.Parar();
+            dispositivo.Type("edtNome", "mamo");
+            dispositivo.Tap("btnPesquisar");
+            Assert.Equal("Não foi possível selecionar os dados. Tente mais tarde.", dispositivo.TextOf("txvMensagem"));
+
+            dispositivo.Back();
+            dispositivo.Tap("btnContinuar");
+            dispositivo.Select("spnPeriodo", 1);
+            dispositivo.Tap("btnContinuar");
+            Assert.Equal("Não foi possível realizar o Pré-Agendamento!", dispositivo.TextOf("txvMensagem1"));
+            Assert.Equal("Ocorreu um erro durante a fase:\nBusca do código da solicitação.\nTente mais tarde.", dispositivo.TextOf("txvMensagem2"));
+
+            dispositivo.Tap("btnVoltar");
+            dispositivo.Tap("btn_Prosseguir");
+            dispositivo.Tap("chkTermoCiencia");
+            dispositivo.Tap("btnContinuar");
+            dispositivo.Tap("rdp_rbtn_CartaoCad");
+            Assert.Equal("Não foi possível realizar a autenticação. Tente mais tarde.", dispositivo.TextOf("rdp_txv_Mensagem"));
+        }
     }
 }

@@ -80,5 +80,18 @@ namespace DorveMex.Tests
             Assert.Equal("Farmacia_Lista", Tela);
             Assert.Equal(1, dispositivo.RowCount);
         }
+
+        /// <summary>With the server unreachable, the card check and the pharmacy say so.</summary>
+        [Fact]
+        public void SemServidorAutenticacaoEFarmaciaAvisamAFalha()
+        {
+            new UsuarioDb().SaveItem(new Usuario { Nome = "Maria Aparecida Souza", numCart1 = 18, numCart2 = 5447, numCart3 = 8, Validade = DateTime.Today.AddYears(1) });
+            Menu(3);
+            servidor.Parar();
+            dispositivo.Tap("rbtn_CartaoCad");
+            Assert.Equal("Não foi possível realizar a autenticação. Tente mais tarde.", dispositivo.TextOf("txv_Mensagem"));
+            dispositivo.Tap("btn_Farmacia");
+            Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("txvMensagem") == "Não foi possível selecionar os dados. Tente mais tarde."));
+        }
     }
 }

@@ -220,5 +220,33 @@ namespace DorveMex.Tests
             dispositivo.Back();
             Assert.Equal(Nenhum, dispositivo.Row(0).FindViewById<TextView>(dispositivo.IdOf("campoNome")).Text);
         }
+
+        /// <summary>With the server gone during an update and a referral: the stored plans stay and the
+        /// referral reports the failure.</summary>
+        [Fact]
+        public void SemServidorAtualizacaoGuardaPlanosEIndicacaoAvisaAFalha()
+        {
+            SalvarCartaoJoao();
+            AbrirPesquisa("rbtn_NaoDaldaren");
+            dispositivo.Back();
+            dispositivo.Tap("rbtn_CartaoCad");
+            dispositivo.Tap("btnContinuar");
+            servidor.Parar();
+            Atualizar();
+            Assert.Equal(servidor.Dados.Planos.Count, new InfoPlanoDb().GetAllItems().Count());
+            Assert.Null(new InfoMeuPlanoDb().GetItemMeuPlano());
+
+            dispositivo.Tap("btnCon");
+            Escolher("spnCidade", "Todas");
+            dispositivo.Type("edtNome", "Hospital");
+            Pesquisar();
+            dispositivo.TapRow(0);
+            dispositivo.Tap("chkIndicacao");
+            dispositivo.Type("edtEmail", "joao@exemplo.com");
+            dispositivo.Type("edtNomeAmigo", "Carla Dias");
+            dispositivo.Type("edtEmailAmigo", "carla@exemplo.com");
+            dispositivo.Tap("btnEnviarIndicacao");
+            Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("txvMensagem") == "Houve uma falha no envio. Tente mais tarde."));
+        }
     }
 }

@@ -49,5 +49,17 @@ namespace DorveMex.Tests
             Assert.Equal(5, dispositivo.RowCount);
             Assert.Empty(dispositivo.Toasts);
         }
+
+        /// <summary>With the server unreachable, the phones fall back to the stored copy.</summary>
+        [Fact]
+        public void SemServidorTelefonesVemDaCopiaGuardada()
+        {
+            Menu(6, 0);
+            dispositivo.Back();
+            servidor.Parar();
+            Menu(6, 0);
+            Assert.Equal(5, dispositivo.RowCount);
+            Assert.Contains("\"(11) 5555-0300\"", dispositivo.RowText(1));
+        }
     }
 }

@@ -21,13 +21,14 @@ namespace NorraVan.Service
             this.benef = new Beneficiario();
         }
 
-        public void VerificaCarteirinha()
+        public async Task VerificaCarteirinha()
         {
             String link = EnderecoPrincipal + "/verificaCarteirinha?carteirinha=" + numCartao;
             try
             {
-                executaHttp(link).ContinueWith((t) =>
+                await executaHttp(link).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído");
                 });
             }
@@ -37,14 +38,15 @@ namespace NorraVan.Service
             }
         }
 
-        public void BuscaValidadeDaCarteirinha()
+        public async Task BuscaValidadeDaCarteirinha()
         {
             String link = EnderecoPrincipal + "/buscaValidadeDaCarteirinha?carteirinha=" + numCartao;
             
             try
             {
-                executaHttp(link).ContinueWith((t) =>
+                await executaHttp(link).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído");
                 });
             }
@@ -62,6 +64,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(link).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído");
                     
                 });

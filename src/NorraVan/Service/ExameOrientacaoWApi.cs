@@ -100,7 +100,7 @@ namespace NorraVan.Service
             {
                 if (tipoExame.Equals("T"))
                 {
-                    endereco = EnderecoPrincipal + "/TotalTiposExames/&noExame=" + chavePesquisa.ToUpper();
+                    endereco = EnderecoPrincipal + "/TotalTiposExames/?noExame=" + chavePesquisa.ToUpper();
                 }
                 else
                 {
@@ -121,6 +121,7 @@ namespace NorraVan.Service
                 // Abre a Página sem se travar à espera da conclusão
                 await executaHttp(endereco,1).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído 1");
                 });
             }
@@ -150,6 +151,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(endereco, 2).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído 2");
 
                 });
@@ -177,6 +179,7 @@ namespace NorraVan.Service
                 // options 1 to 3 are handled below.
                 await executaHttp(endereco, 3).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído 3");
 
                 });
@@ -186,6 +189,7 @@ namespace NorraVan.Service
 
                 await executaHttp(endereco, 4).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído 4");
 
                 });
@@ -368,6 +372,7 @@ namespace NorraVan.Service
 
                 await executaDownload(urlOrigem, arquivoDestino).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     arquivoBaixado = arquivoDestino;
                     System.Console.WriteLine("Baixado em " + arquivoDestino);
                 });
@@ -388,6 +393,7 @@ namespace NorraVan.Service
             await new System.Net.WebClient().DownloadFileTaskAsync (new System.Uri(EnderecoServidor.Ajustar(Endereco)), arquivoDestino)
                 .ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine ("Resultado = " + t.IsCompleted.ToString ());
                 });
         }

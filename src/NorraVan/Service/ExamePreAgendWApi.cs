@@ -87,20 +87,23 @@ namespace NorraVan.Service
                 // The three lookups always run in this order and none stops the next. An HTTP
                 // error only clears a flag, so a later step still runs. Only a thrown exception
                 // skips the remaining calls.
-                await executaHttp(Endereco, opcGetHttp.BenefCancelado).ContinueWith(delegate
+                await executaHttp(Endereco, opcGetHttp.BenefCancelado).ContinueWith(delegate(Task t)
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído " + (int)opcGetHttp.BenefCancelado);
                 });
 
                 Endereco = EnderecoPrincipal + "/Cliente/verificaCarteirinha/?carteirinha=" + numCartao;
-                await executaHttp(Endereco, opcGetHttp.BenefValido).ContinueWith(delegate
+                await executaHttp(Endereco, opcGetHttp.BenefValido).ContinueWith(delegate(Task t)
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído " + (int)opcGetHttp.BenefValido);
                 });
 
                 Endereco = EnderecoPrincipal + "/Cliente/buscaDadosDoCliente?carteirinha=" + numCartao;
-                await executaHttp(Endereco, opcGetHttp.BenefDados).ContinueWith(delegate
+                await executaHttp(Endereco, opcGetHttp.BenefDados).ContinueWith(delegate(Task t)
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído " + (int)opcGetHttp.BenefDados);
                 });
 
@@ -130,8 +133,9 @@ namespace NorraVan.Service
 
             try
             {
-                await executaHttp(Endereco, opcGetHttp.Exames).ContinueWith(delegate
+                await executaHttp(Endereco, opcGetHttp.Exames).ContinueWith(delegate(Task t)
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído " + (int)opcGetHttp.Exames);
                 });
             }
@@ -157,8 +161,9 @@ namespace NorraVan.Service
 
             try
             {
-                await executaHttp(Endereco, opcGetHttp.Medicos).ContinueWith(delegate
+                await executaHttp(Endereco, opcGetHttp.Medicos).ContinueWith(delegate(Task t)
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído " + (int)opcGetHttp.Medicos);
                 });
             }
@@ -314,8 +319,9 @@ namespace NorraVan.Service
                 // faseEnvio is set before each step and left as is on failure, so after a failed
                 // send it names the stage that failed.
                 faseEnvio = "Busca do código da solicitação";
-                await executaHttp(Endereco, opcGetHttp.CodSolic).ContinueWith(delegate
+                await executaHttp(Endereco, opcGetHttp.CodSolic).ContinueWith(delegate(Task t)
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído " + (int)opcGetHttp.CodSolic);
                 });
 
@@ -323,8 +329,9 @@ namespace NorraVan.Service
                 {
                     Endereco = EnderecoPrincipal + "/Cliente/buscaCodigoProximoCliente";
                     faseEnvio = "Busca do código do cliente";
-                    await executaHttp(Endereco, opcGetHttp.CodCliente).ContinueWith(delegate
+                    await executaHttp(Endereco, opcGetHttp.CodCliente).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcGetHttp.CodCliente);
                     });
                 }
@@ -339,8 +346,9 @@ namespace NorraVan.Service
                     });
                     Endereco = EnderecoPrincipal + "/Solicitacao/cadastraSolicitacao";
                     faseEnvio = "Gravação da solicitação";
-                    await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate
+                    await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.CadSolic);
                     });
                 }
@@ -364,8 +372,9 @@ namespace NorraVan.Service
                         }
                         conteudo = JsonConvert.SerializeObject(exam);
                         faseEnvio = "Gravação do exame " + cont + "/" + listaExames.Count ;
-                        await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate
+                        await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate(Task t)
                         {
+                            t.GetAwaiter().GetResult();
                             Console.WriteLine("Concluído A" + (int)opcPostHttp.CadExames);
                         });
                         // Breaking out leaves envioSolicOk false, so every later step is skipped.
@@ -380,8 +389,9 @@ namespace NorraVan.Service
                             exam.Exame.Medico.CdOpcaoAgend = "2";
                             conteudo = JsonConvert.SerializeObject(exam);
                             faseEnvio = "Gravação do exame " + cont + "b/" + listaExames.Count;
-                            await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate
+                            await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate(Task t)
                             {
+                                t.GetAwaiter().GetResult();
                                 Console.WriteLine("Concluído B" + (int)opcPostHttp.CadExames);
                             });
                         }
@@ -411,8 +421,9 @@ namespace NorraVan.Service
                     conteudo = JsonConvert.SerializeObject(benef);
                     Endereco = EnderecoPrincipal + "/Cliente/cadastraDadosPessoais";
                     faseEnvio = "Gravação do beneficiário";
-                    await executaHttpPost(Endereco, opcPostHttp.CadCliente, conteudo).ContinueWith(delegate
+                    await executaHttpPost(Endereco, opcPostHttp.CadCliente, conteudo).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.CadCliente);
                     });
                 }
@@ -424,8 +435,9 @@ namespace NorraVan.Service
                     Endereco = EnderecoPrincipal + "/Upload/Envia";
                     faseEnvio = "Upload da foto do pedido médico";
 
-                    await executaHttpPostFile(Endereco, arquivo, getNomeArquivo(arquivo)).ContinueWith(delegate
+                    await executaHttpPostFile(Endereco, arquivo, getNomeArquivo(arquivo)).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.CadArquivo);
                     });
                 }
@@ -436,8 +448,9 @@ namespace NorraVan.Service
                     conteudo = JsonConvert.SerializeObject(pedMedico);
                     Endereco = EnderecoPrincipal + "/Solicitacao/cadastraPedidoMedico";
                     faseEnvio = "Gravação do pedido médico";
-                    await executaHttpPost(Endereco, opcPostHttp.CadPedMedico, conteudo).ContinueWith(delegate
+                    await executaHttpPost(Endereco, opcPostHttp.CadPedMedico, conteudo).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.CadPedMedico);
                     });
                 }
@@ -453,8 +466,9 @@ namespace NorraVan.Service
                     conteudo = JsonConvert.SerializeObject(finSolicitacao);
                     Endereco = EnderecoPrincipal + "/Solicitacao/atualizaStatusSolicitacao";
                     faseEnvio = "Finalização da Solicitação";
-                    await executaHttpPut(Endereco, opcPostHttp.FinSolic, conteudo).ContinueWith(delegate
+                    await executaHttpPut(Endereco, opcPostHttp.FinSolic, conteudo).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.FinSolic);
                     });
                 }
@@ -491,8 +505,9 @@ namespace NorraVan.Service
             {
                 Endereco = EnderecoPrincipal + "/Solicitacao/buscaCodigoProximaSolicitacao";
                 faseEnvio = "Busca do código da solicitação";
-                await executaHttp(Endereco, opcGetHttp.CodSolic).ContinueWith(delegate
+                await executaHttp(Endereco, opcGetHttp.CodSolic).ContinueWith(delegate(Task t)
                 {
+                    t.GetAwaiter().GetResult();
                     Console.WriteLine("Concluído " + (int)opcGetHttp.CodSolic);
                 });
 
@@ -500,8 +515,9 @@ namespace NorraVan.Service
                 {
                     Endereco = EnderecoPrincipal + "/Cliente/buscaCodigoProximoCliente";
                     faseEnvio = "Busca do código do cliente";
-                    await executaHttp(Endereco, opcGetHttp.CodCliente).ContinueWith(delegate
+                    await executaHttp(Endereco, opcGetHttp.CodCliente).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcGetHttp.CodCliente);
                     });
                 }
@@ -516,8 +532,9 @@ namespace NorraVan.Service
                     });
                     Endereco = EnderecoPrincipal + "/Solicitacao/NovoCadastraSolicitacao";
                     faseEnvio = "Gravação da solicitação";
-                    await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate
+                    await executaHttpPost(Endereco, opcPostHttp.CadSolic, conteudo).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.CadSolic);
                     });
                 }
@@ -543,8 +560,9 @@ namespace NorraVan.Service
                     conteudo = JsonConvert.SerializeObject(benef);
                     Endereco = EnderecoPrincipal + "/Cliente/cadastraDadosPessoais";
                     faseEnvio = "Gravação do beneficiário";
-                    await executaHttpPost(Endereco, opcPostHttp.CadCliente, conteudo).ContinueWith(delegate
+                    await executaHttpPost(Endereco, opcPostHttp.CadCliente, conteudo).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.CadCliente);
                     });
                 }
@@ -557,8 +575,9 @@ namespace NorraVan.Service
                     conteudo = JsonConvert.SerializeObject(finSolicitacao);
                     Endereco = EnderecoPrincipal + "/Solicitacao/atualizaStatusSolicitacao";
                     faseEnvio = "Finalização da Solicitação";
-                    await executaHttpPut(Endereco, opcPostHttp.FinSolic, conteudo).ContinueWith(delegate
+                    await executaHttpPut(Endereco, opcPostHttp.FinSolic, conteudo).ContinueWith(delegate(Task t)
                     {
+                        t.GetAwaiter().GetResult();
                         Console.WriteLine("Concluído " + (int)opcPostHttp.FinSolic);
                     });
                 }

@@ -85,6 +85,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(Endereco, 1).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
             }
@@ -112,6 +113,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(Endereco, 2).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
             }
@@ -151,6 +153,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(Endereco, 3).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
             }

@@ -167,6 +167,7 @@ namespace NorraVan.Service
                 });
                 await executaHttpPost(endereco, content).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
 

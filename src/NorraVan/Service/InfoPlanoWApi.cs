@@ -55,6 +55,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(endereco, 1).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
 
@@ -84,6 +85,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(endereco, 3).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
                 // SelecionarInfoPlano sets selInfoPlanoOk to true again, so the flag afterwards
@@ -117,6 +119,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(endereco,2).ContinueWith(t =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
 

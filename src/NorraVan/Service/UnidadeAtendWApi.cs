@@ -71,6 +71,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(Endereco, (int)eFuncao.Telefones).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
             }
@@ -106,12 +107,14 @@ namespace NorraVan.Service
                 // Envia para o HTTP
                 await executaHttp(Endereco, (int)eFuncao.Unidade).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído Unidade");
                 });
                 // Runs only after the unit call has finished. Both calls read the codUnidade field
                 // set above, so no other Selecionar call on this instance should run in between.
                 await executaHttp(Endereco2, (int)eFuncao.Servicos).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído Serviço");
                 });
             }
@@ -139,6 +142,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(Endereco, (int)eFuncao.Unidade).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
             }
@@ -164,6 +168,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(Endereco, (int)eFuncao.Servicos).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
 
@@ -190,6 +195,7 @@ namespace NorraVan.Service
             {
                 await executaHttp(Endereco, (int)eFuncao.ListaUnidades).ContinueWith((t) =>
                 {
+                    t.GetAwaiter().GetResult();
                     System.Console.WriteLine("Concluído");
                 });
 
