@@ -65,6 +65,14 @@ namespace DorveMex.Tests
             dispositivo.Tap("btnSalvar");
             Assert.Equal("O Número do Cartão deve ser da mesma Família de outros já cadastrados!", dispositivo.Toasts.Last());
             Assert.Equal("Usuario_Edicao", Tela);
+
+            // The card already saved is not saved a second time.
+            dispositivo.Tap("btnExcluir");
+            dispositivo.Tap("AddCartao");
+            Digitar("00185447000008000");
+            dispositivo.Tap("btnSalvar");
+            Assert.Equal("Este Cartão já está cadastrado!", dispositivo.Toasts.Last());
+            Assert.Equal("Usuario_Edicao", Tela);
         }
     }
 }

@@ -78,8 +78,11 @@ namespace NorraVan.Database
         {
             lock (locker)
             {
-                // Picks any other user row, not one related to item, and hands its card number
-                // (null if none) to the validation.
+                // A card already saved in another row is refused.
+                Usuario dup = GetItemPorCartao(item.NumCartao);
+                if (dup != null && dup.ID != item.ID) return "Este Cartão já está cadastrado!";
+                // Every saved card is of one family, so any other row serves for the family check;
+                // its card number (null if none) goes to the validation.
                 Usuario aux = database.Table<Usuario>().FirstOrDefault(x => x.ID != item.ID);
                 String numCartao = null;
                 if ( aux != null ) numCartao = aux.NumCartao;
