@@ -203,7 +203,8 @@ namespace DorveMex.Tests
             dispositivo.Tap("btnEnviarIndicacao");
             Assert.Equal("E-mail inválido!", dispositivo.TextOf("txvMensagem"));
             Assert.Empty(servidor.Indicacoes);
-            dispositivo.Type("edtEmail", "joao@exemplo.com");
+            // A hyphen in the domain is a valid address.
+            dispositivo.Type("edtEmail", "joao@exemplo-saude.com");
             dispositivo.Tap("btnEnviarIndicacao");
             Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("txvMensagem") == "Indicação envidada!"));
             var ind = servidor.Indicacoes.Single();

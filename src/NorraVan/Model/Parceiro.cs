@@ -548,8 +548,12 @@ namespace NorraVan.Model
                     {
                         pPresenso.PREST_ACRED = p.PREST_ACRED;
                         pPresenso.NIVEL_ACRED_50 = p.NIVEL_ACRED_50;
-                        // Institutions accumulate, e.g. "ONA" then "DICQ" gives "ONA, DICQ".
-                        pPresenso.INST_ACRED = pPresenso.INST_ACRED + ", " + p.INST_ACRED;
+                        // Institutions accumulate, e.g. "ONA" then "DICQ" gives "ONA, DICQ"; one
+                        // already listed is not repeated.
+                        if (String.IsNullOrEmpty(pPresenso.INST_ACRED))
+                            pPresenso.INST_ACRED = p.INST_ACRED;
+                        else if (!String.IsNullOrEmpty(p.INST_ACRED) && pPresenso.INST_ACRED.IndexOf(p.INST_ACRED) < 0)
+                            pPresenso.INST_ACRED = pPresenso.INST_ACRED + ", " + p.INST_ACRED;
                     }
                     if (p.PARTICIP_NOTIVISA.Equals("S"))
                     {
@@ -592,8 +596,8 @@ namespace NorraVan.Model
                 vNovaChave = false;
             }
 
-            // Última vez
-            listaRes.Add(pPresenso);
+            // Última vez (an empty list gives an empty result)
+            if (!vQhebarra) listaRes.Add(pPresenso);
 
             return listaRes;
         }
