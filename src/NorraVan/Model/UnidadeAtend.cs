@@ -151,9 +151,8 @@ namespace NorraVan.Model
             // tam is the part count when there is no complement. Example: "R A, 1 - Centro CEP
             // 18000-000 - Jalteria" has 4 parts and tam 4, so there is no complement.
             int tam = 3; //Tam padrão sem o CEP
-            // This checks "CEP" anywhere in the text, even without the surrounding spaces the
-            // splitter needs, so a text that only has "CEP" inside a word still counts 4.
-            if (endereco.Contains("CEP")){ tam = 4; }; //Se tiver CEP o tamanho passa a ser 4
+            // " CEP " with the spaces the splitter needs, so "CEP" inside a word does not count.
+            if (endereco.Contains(" CEP ")){ tam = 4; }; //Se tiver CEP o tamanho passa a ser 4
 
             int indComp1 = 1;
             // The number of complement parts is the surplus over tam. Example: 6 parts with CEP
@@ -183,7 +182,7 @@ namespace NorraVan.Model
 
             // The CEP field is only read when the text has "CEP"; otherwise the part after the
             // bairro becomes Cidade.
-            if (endereco.Contains("CEP") && valores.Length > ind ){ 
+            if (endereco.Contains(" CEP ") && valores.Length > ind ){ 
                 Cep = valores[ind++];
                 }
 

@@ -237,9 +237,14 @@ namespace NorraVan.Service
 				} // DownloadsProvider
 				else if (IsDownloadsDocument(uri)) {
 					var id = DocumentsContract.getDocumentId(uri);
+					// Newer versions give "raw:<path>", the path itself, or another text prefix,
+					// which the downloads table cannot resolve.
+					if (id.StartsWith("raw:")) return id.Substring(4);
+					long idNum;
+					if (!long.TryParse(id, out idNum)) return null;
 
 					Android.Net.Uri contentUri = ContentUris.WithAppendedId(
-						Android.Net.Uri.Parse("content://downloads/public_downloads"), Convert.ToInt64(id));
+						Android.Net.Uri.Parse("content://downloads/public_downloads"), idNum);
 
 					path = GetDataColumn(context, contentUri, null, null);
 
@@ -256,6 +261,8 @@ namespace NorraVan.Service
 						contentUri = Android.Provider.MediaStore.Video.Media.ExternalContentUri;
 					} else if ("audio".Equals(type)) {
 						contentUri = Android.Provider.MediaStore.Audio.Media.ExternalContentUri;
+					} else {
+						return null;
 					}
 
 					var selection = "_id=?";
@@ -269,7 +276,7 @@ namespace NorraVan.Service
 			}
 
 			// The result is "" for a document URI that matches no branch, and null when the query
-			// returns no row.
+			// returns no row or the document id has no table to look it up in.
 			return path;
 		}
 

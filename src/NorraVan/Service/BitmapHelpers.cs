@@ -23,8 +23,9 @@ namespace NorraVan.Service
             if (outHeight > height && height > 0 || outWidth > width && width > 0)
             {
                 // Integer division decides the factor: a 4000x3000 file with height 1000 gives
-                // 3000/1000 = 3. The decoder may round it down to a power of two.
-                inSampleSize = outWidth > outHeight
+                // 3000/1000 = 3. The decoder may round it down to a power of two. A disabled
+                // limit is not divided by; the other one decides.
+                inSampleSize = outWidth > outHeight && height > 0 || width <= 0
                                    ? outHeight / height
                                    : outWidth / width;
             }

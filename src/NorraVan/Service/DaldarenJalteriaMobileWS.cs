@@ -61,15 +61,14 @@ namespace NorraVan.Service {
 
         public NorraVan.Model.Parceiro[] getDados_ParceirosMobile(string numContrato, string numFamilia, int inicio, int itens, EncryptedString.MobileType mobType)
         {
-            if (inicio == 1) {
+            if (inicio == 1 || this.TodosParceiros == null) {
                 this.TodosParceiros = GetAllPartner(numContrato, numFamilia);
 
             }
+            if (this.TodosParceiros == null) return null;
 
             if ((inicio + itens - 1) > this.TodosParceiros.Length)
-                itens = this.TodosParceiros.Length - inicio + 1;
-
-            mobType = EncryptedString.MobileType.ios;
+                itens = Math.Max(0, this.TodosParceiros.Length - inicio + 1);
 
             NorraVan.Model.Parceiro[] listaParceiros = new NorraVan.Model.Parceiro[itens];
             for (int i = 0; i < itens; i++)
@@ -334,7 +333,7 @@ namespace NorraVan.Service {
 
         public void Teste_getParceiros()
         {
-            NorraVan.Model.Parceiro[] Parceiros = this.getDados_ParceirosMobile ("5447", "000008", 0, 30, EncryptedString.MobileType.ios);
+            NorraVan.Model.Parceiro[] Parceiros = this.getDados_ParceirosMobile ("5447", "000008", 1, 30, EncryptedString.MobileType.ios);
 
             System.Console.Out.WriteLine("PARCEIROS");
             if (Parceiros == null) {

@@ -95,13 +95,13 @@ namespace NorraVan.Service
             {
                 AesManaged rij = new AesManaged();
                 
-                Convert.FromBase64String(dataString);
+                byte[] dados = Convert.FromBase64String(dataString);
                 byte[] iV = new byte[16];
                 byte[] keyBytes = Convert.FromBase64String(keyToTranslete);
                 rij.CreateDecryptor();
                 ICryptoTransform decryptor = rij.CreateDecryptor(keyBytes, iV);
                
-                return performCryptoAndEncoding(dataString, decryptor);
+                return performCryptoAndEncoding(encodeBytesToString(dados), decryptor);
             }
 
             return "";
