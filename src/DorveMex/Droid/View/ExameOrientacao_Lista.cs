@@ -139,12 +139,12 @@ namespace DorveMex.Droid.View
 
 
                 var examWapi = new ExameOrientacaoWApi();
-                // OnlyOnRanToCompletion means a faulted or canceled request never runs this block,
-                // so the progress bar and isCarregando are not reset in that case.
-                examWapi.SelecionarDetalhes(item.CodExame, item.CodTipoExame).ContinueWith((t) =>
+                // SelecionarDetalhes catches its own errors and reports them through
+                // isDetalheExameOk, so every request runs to completion and reaches this block.
+                examWapi.SelecionarDetalhes(item.CodExame, item.CodTipoExame).ContinueWith((t) => RunOnUiThread(() =>
                 {
-                    // This continuation is not marshaled to the UI thread, yet it changes views
-                    // and starts an activity from here.
+                    // The continuation runs on a pool thread, so the view changes and the activity
+                    // start go through RunOnUiThread.
                     if (!examWapi.isDetalheExameOk())
                     {
                         txvMensagem.Text = "Não foi possível selecionar os dados. Tente mais tarde.";
@@ -177,7 +177,7 @@ namespace DorveMex.Droid.View
                     prbConsulta.Visibility = ViewStates.Gone;
                     isCarregando = false;
 
-                }, TaskContinuationOptions.OnlyOnRanToCompletion);
+                }), TaskContinuationOptions.OnlyOnRanToCompletion);
 
 
             }

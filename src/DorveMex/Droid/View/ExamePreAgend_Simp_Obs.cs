@@ -176,7 +176,7 @@ namespace DorveMex.Droid.View
                 string NumCartao = Intent.GetStringExtra("NumCartao");
                 
                 var examWapi = new ExamePreAgendWApi(NumCartao);
-                examWapi.EnviarSolicitacao_Simp(txvMelhorHorario.Text, txvObservacoes.Text, NmBeneficiario, NrTelefone, NrCelular, CdEmail).ContinueWith((t) =>
+                examWapi.EnviarSolicitacao_Simp(txvMelhorHorario.Text, txvObservacoes.Text, NmBeneficiario, NrTelefone, NrCelular, CdEmail).ContinueWith((t) => RunOnUiThread(() =>
                 {
                     string mensagem = "";
                     // On failure the phase text from the API becomes the error message; an empty
@@ -194,11 +194,12 @@ namespace DorveMex.Droid.View
                     StartActivity(activity);
 
                     prbConsulta.Visibility = ViewStates.Gone;
-                    // These view updates run in the continuation, off the UI thread; a faulted
-                    // send skips this block and leaves Continuar disabled.
+                    // The continuation runs on a pool thread, so these view updates go through
+                    // RunOnUiThread. EnviarSolicitacao_Simp catches its own errors and reports them
+                    // through isEnvioSolicOk, so every send reaches this block.
                     btnContinuar.Enabled = true;
 
-                }, TaskContinuationOptions.OnlyOnRanToCompletion);
+                }), TaskContinuationOptions.OnlyOnRanToCompletion);
 
             }
             catch (System.Exception ex)
