@@ -6,6 +6,16 @@ namespace Java.Lang
     public class Object : System.IDisposable
     {
         public virtual void Dispose() { }
+        /// <summary>An int becomes a java.lang.Integer and converts back, as in Xamarin.</summary>
+        public static implicit operator Object(int value) => new Integer(value);
+        public static explicit operator int(Object value) => ((Integer)value).IntValue();
+    }
+    public sealed class Integer : Object
+    {
+        readonly int value;
+        public Integer(int value) { this.value = value; }
+        public int IntValue() => value;
+        public override string ToString() => value.ToString();
     }
     public sealed class String : Object
     {

@@ -94,6 +94,8 @@ namespace Android.Views
         public virtual bool Focusable { get; set; }
         public virtual bool FocusableInTouchMode { get; set; }
         public virtual bool Clickable { get; set; }
+        /// <summary>Any object the app keeps with the view (an int converts to Java.Lang.Object, as in Xamarin).</summary>
+        public virtual Java.Lang.Object Tag { get; set; }
         public virtual ScrollbarStyles ScrollBarStyle { get; set; }
         public virtual bool ScrollbarFadingEnabled { get; set; } = true;
 

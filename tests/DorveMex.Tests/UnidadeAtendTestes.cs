@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.App;
 using Xunit;
 
@@ -35,6 +36,20 @@ namespace DorveMex.Tests
             dispositivo.Tap("imgMapa");
             Assert.Equal(new[] { "dialler tel:(11) 5555-0002", "maps geo:0,0?q=Rua Exemplo, 100,+Centro,+Jalteria+SP+Brasil" },
                 dispositivo.OutsideIntents.Skip(1).Select(i => i.Kind + " " + i.Data));
+        }
+
+        /// <summary>Opening the units loads the first unit once; the spinner's first selection, which
+        /// the new list fires, does not load it again (the client logs each unit it receives).</summary>
+        [Fact]
+        public void PrimeiraUnidadeECarregadaUmaSoVez()
+        {
+            var anterior = Console.Out;
+            var saida = new StringWriter();
+            Console.SetOut(saida);
+            try { Menu(6, 1); }
+            finally { Console.SetOut(anterior); }
+            Assert.Equal("HOSPITAL DR. RENATO AMARAL", dispositivo.SpinnerItemText("Nome", 0));
+            Assert.Single(Regex.Matches(saida.ToString(), @"Dado = \[\{""noUnidade""").Cast<Match>());
         }
 
         /// <summary>On a new install the phones fetched online are kept and shown offline.</summary>

@@ -183,6 +183,9 @@ namespace DorveMex.Droid.View
 
                                 Nome.Adapter = adapter;
                                 LimparDados(false);
+                                // LimparDados clears the flag; it is set again so the ItemSelected
+                                // that the new adapter posts does not load the first unit twice.
+                                isCarregando = true;
                             });
 
                             //-----------Atualizar dados --------------
@@ -196,11 +199,12 @@ namespace DorveMex.Droid.View
                         }
                         catch (System.Exception e)
                         {
-                            // Toasts built here are not posted through RunOnUiThread, so they only
-                            // work when this continuation runs on a looper thread.
-                            var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
-                            toast.SetGravity(GravityFlags.Center, 0, 0);
-                            toast.Show();
+                            RunOnUiThread(() =>
+                            {
+                                var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
+                                toast.SetGravity(GravityFlags.Center, 0, 0);
+                                toast.Show();
+                            });
                         }
                         finally
                         {
@@ -222,13 +226,16 @@ namespace DorveMex.Droid.View
             }
             catch (System.Exception e)
             {
-                var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
-                toast.SetGravity(GravityFlags.Center, 0, 0);
-                toast.Show();
+                // This runs on the worker thread, so the toast and the view go through
+                // RunOnUiThread.
+                RunOnUiThread(() =>
+                {
+                    var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
+                    toast.SetGravity(GravityFlags.Center, 0, 0);
+                    toast.Show();
 
-                // Direct UI access from the catch assumes this ran on the UI thread; on the worker
-                // thread it can throw.
-                txvMensagem.Text = "";
+                    txvMensagem.Text = "";
+                });
                 isCarregando = false;
             }
         }
@@ -301,9 +308,12 @@ namespace DorveMex.Droid.View
                         }
                         catch (System.Exception e)
                         {
-                            var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
-                            toast.SetGravity(GravityFlags.Center, 0, 0);
-                            toast.Show();
+                            RunOnUiThread(() =>
+                            {
+                                var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
+                                toast.SetGravity(GravityFlags.Center, 0, 0);
+                                toast.Show();
+                            });
                         }
 
                     }
@@ -333,9 +343,12 @@ namespace DorveMex.Droid.View
                         }
                         catch (System.Exception e)
                         {
-                            var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
-                            toast.SetGravity(GravityFlags.Center, 0, 0);
-                            toast.Show();
+                            RunOnUiThread(() =>
+                            {
+                                var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
+                                toast.SetGravity(GravityFlags.Center, 0, 0);
+                                toast.Show();
+                            });
                         }
                     }
                     else
@@ -364,11 +377,14 @@ namespace DorveMex.Droid.View
             }
             catch (System.Exception e)
             {
-                var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
-                toast.SetGravity(GravityFlags.Center, 0, 0);
-                toast.Show();
+                RunOnUiThread(() =>
+                {
+                    var toast = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
+                    toast.SetGravity(GravityFlags.Center, 0, 0);
+                    toast.Show();
 
-                txvMensagem.Text = "";
+                    txvMensagem.Text = "";
+                });
                 isCarregando = false;
             }            
         }

@@ -93,6 +93,7 @@ namespace DorveMex.Droid.View
 					{ 
 						this.RunOnUiThread(() =>
 							{
+								prbConsulta.Visibility = ViewStates.Gone;
 								txvMensagem.Text = "Aparelho sem conexão com a Internet!";
 							}
 						);
@@ -120,6 +121,7 @@ namespace DorveMex.Droid.View
 							{ 
 								this.RunOnUiThread(() =>
 									{
+										prbConsulta.Visibility = ViewStates.Gone;
 										txvMensagem.Text = "Não foi possível selecionar os dados. Tente mais tarde.";
 									}
 								);
@@ -143,10 +145,15 @@ namespace DorveMex.Droid.View
 							}
 							catch (Exception ex)
 							{
-								// This runs in the task continuation, not inside RunOnUiThread.
-								Toast toast = Toast.MakeText(this, "Erro: " + ex.Message, ToastLength.Long);
-								toast.SetGravity(GravityFlags.Center, 0, 0);
-								toast.Show();
+								// This runs in the task continuation, so the toast goes through
+								// RunOnUiThread.
+								this.RunOnUiThread(() =>
+									{
+										Toast toast = Toast.MakeText(this, "Erro: " + ex.Message, ToastLength.Long);
+										toast.SetGravity(GravityFlags.Center, 0, 0);
+										toast.Show();
+									}
+								);
 							}
 						}
 
@@ -159,11 +166,15 @@ namespace DorveMex.Droid.View
 			}
 			catch (Exception ex)
 			{
-				Toast toast = Toast.MakeText(this, "Erro: " + ex.Message, ToastLength.Long);
-				toast.SetGravity(GravityFlags.Center, 0, 0);
-				toast.Show();
-				prbConsulta.Visibility = ViewStates.Gone;
-				this.txvMensagem.Text = "";
+				this.RunOnUiThread(() =>
+					{
+						Toast toast = Toast.MakeText(this, "Erro: " + ex.Message, ToastLength.Long);
+						toast.SetGravity(GravityFlags.Center, 0, 0);
+						toast.Show();
+						prbConsulta.Visibility = ViewStates.Gone;
+						this.txvMensagem.Text = "";
+					}
+				);
 			}
 		}
 			
@@ -225,16 +236,18 @@ namespace DorveMex.Droid.View
 			if (view == null) // no view to re-use, create new
 			{
 				view = context.LayoutInflater.Inflate(Resource.Layout.UnidadeAtend_TelefonesItem, null);
+				// Rows are recycled, so the click handler is added once per view and dials the
+				// phone of the position the view shows now, kept in the button's Tag.
+				ImageButton imgContato = view.FindViewById<ImageButton>(Resource.Id.imgContato);
+				imgContato.Click += delegate
+				{
+					AndroidUtil.chamarPhone(parent.Context, items[(int)imgContato.Tag].Telefone);
+				};
 			}
 
 			view.FindViewById<TextView>(Resource.Id.txvItemSubtit).Text = item.Servico;
 			view.FindViewById<TextView>(Resource.Id.txvItemHorario).Text = item.Telefone;
-			// Rows are recycled, so a reused view gains one more click handler each time it is
-			// bound.
-			view.FindViewById<ImageButton>(Resource.Id.imgContato).Click += delegate
-			{ 
-				AndroidUtil.chamarPhone(parent.Context, item.Telefone);
-			};
+			view.FindViewById<ImageButton>(Resource.Id.imgContato).Tag = position;
 
 			return view;
 		}
