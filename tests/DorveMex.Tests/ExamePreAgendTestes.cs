@@ -171,6 +171,24 @@ namespace DorveMex.Tests
             Assert.Matches(@"^O tamanho do arquivo não pode ser maior que 2[.,]0 megabytes$", dispositivo.TextOf("txvMensagem"));
         }
 
+        /// <summary>Another card with the last two fields left empty: they count as 0, both when
+        /// authenticating and when the screen is turned.</summary>
+        [Fact]
+        public void OutroCartaoComCamposVaziosAutenticaEGira()
+        {
+            Menu(4, 3);
+            dispositivo.Tap("btnContinuar");
+            dispositivo.Tap("rdp_rbtn_OutroCartao");
+            dispositivo.Type("rdp_edt_NumCartao2", "5447");
+            dispositivo.Type("rdp_edt_NumCartao3", "000008");
+            dispositivo.Tap("rdp_btn_Autenticar");
+            Assert.Equal("Maria Aparecida Souza", dispositivo.TextOf("rdp_edt_NomeUsuario"));
+
+            dispositivo.Rotate();
+            Assert.True(dispositivo.Find<Android.Widget.RadioButton>("rdp_rbtn_OutroCartao").Checked);
+            Assert.Equal("000008", dispositivo.TextOf("rdp_edt_NumCartao3"));
+        }
+
         [Fact]
         public void FluxoSimplificadoEnviaOMelhorHorarioEVoltaAoMenu()
         {

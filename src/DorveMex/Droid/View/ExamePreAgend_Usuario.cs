@@ -174,13 +174,12 @@ namespace DorveMex.Droid.View
                     
                     Usuario usr = new Usuario();
                     // Convert.ToInt32 throws on non-numeric text and returns 0 for null. An empty
-                    // field ("") throws FormatException here, which is not caught, because this
-                    // code runs before Autenticar's try block.
-                    usr.numCart1 = Convert.ToInt32(edtNumCart1.Text);
-                    usr.numCart2 = Convert.ToInt32(edtNumCart2.Text);
-                    usr.numCart3 = Convert.ToInt32(edtNumCart3.Text);
-                    usr.numCart4 = Convert.ToInt32(edtNumCart4.Text);
-                    usr.numCart5 = Convert.ToInt32(edtNumCart5.Text);
+                    // field counts as 0 too, since this code runs before Autenticar's try block.
+                    usr.numCart1 = string.IsNullOrEmpty(edtNumCart1.Text) ? 0 : Convert.ToInt32(edtNumCart1.Text);
+                    usr.numCart2 = string.IsNullOrEmpty(edtNumCart2.Text) ? 0 : Convert.ToInt32(edtNumCart2.Text);
+                    usr.numCart3 = string.IsNullOrEmpty(edtNumCart3.Text) ? 0 : Convert.ToInt32(edtNumCart3.Text);
+                    usr.numCart4 = string.IsNullOrEmpty(edtNumCart4.Text) ? 0 : Convert.ToInt32(edtNumCart4.Text);
+                    usr.numCart5 = string.IsNullOrEmpty(edtNumCart5.Text) ? 0 : Convert.ToInt32(edtNumCart5.Text);
 
                     Autenticar(usr.NumCartaoFmt);
                 };
@@ -222,11 +221,12 @@ namespace DorveMex.Droid.View
         }
         protected override void OnSaveInstanceState(Bundle outState)
         {
-            // Any state other than the first two radio buttons is saved as 3, including the
-            // start-up state where nothing is checked. Restoring it then checks "no card".
-            int opcao = 3;
+            // The checked radio button is saved as 1 to 3; the start-up state where nothing is
+            // checked is saved as 0, which restores nothing.
+            int opcao = 0;
             if (rbtn_CartaoCad.Checked) opcao = 1;
             else if (rbtn_OutroCartao.Checked) opcao = 2;
+            else if (rbtn_NaoDaldaren.Checked) opcao = 3;
             outState.PutInt("opcao", opcao);
             if (opcao == 1)
             {
@@ -269,8 +269,9 @@ namespace DorveMex.Droid.View
                 else if (opcao == 2)
                 {
                     // Verificar se o número de cartão aoutro usuário for preenchido corretamente
-                    if (Convert.ToInt32(edtNumCart4.Text) > 0 || 
-                        Convert.ToInt32(edtNumCart5.Text) > 0)
+                    // (an empty field counts as 0)
+                    if ((!string.IsNullOrEmpty(edtNumCart4.Text) && Convert.ToInt32(edtNumCart4.Text) > 0) ||
+                        (!string.IsNullOrEmpty(edtNumCart5.Text) && Convert.ToInt32(edtNumCart5.Text) > 0))
                     {
                         // The click goes through the button handler so the digits are re-read and
                         // tentouAutenticar is set. It only works if btnAutenticar is enabled,
@@ -381,10 +382,10 @@ namespace DorveMex.Droid.View
             if (habilitar)
             {
                 btnContinuar.Enabled = true;
-                edtNomeUsuario.InputType = InputTypes.TextVariationPersonName;
+                edtNomeUsuario.InputType = InputTypes.ClassText | InputTypes.TextVariationPersonName;
                 edtTelefone.InputType = InputTypes.ClassPhone;
                 edtCelular.InputType = InputTypes.ClassPhone;
-                edtEmail.InputType = InputTypes.TextVariationEmailAddress;
+                edtEmail.InputType = InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
 
                 // The name stays editable when there is no card or when authentication returned no
                 // name. Otherwise the name from the beneficiary record is locked.
