@@ -80,11 +80,11 @@ namespace DorveMex.Droid.View
         }
 
         /// <summary>
-        /// IDs are plain positions, so they stay stable only while the list order does not change.
+        /// IDs are the exams' row IDs, so they stay with the exam when an earlier one is removed.
         /// </summary>
         public override long GetGroupId(int groupPosition)
         {
-            return groupPosition;
+            return items[groupPosition].ID;
         }
 
         public override int GroupCount

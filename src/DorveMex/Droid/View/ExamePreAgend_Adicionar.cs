@@ -240,11 +240,12 @@ namespace DorveMex.Droid.View {
                 {
                     if (!examWapi.isListaExameOk()) {
                         txvMensagem.Text = "Não foi possível selecionar os dados. Tente mais tarde.";
+                        prbConsulta.Visibility = ViewStates.Gone;
                     } else {
                         Continuar(codExame, nomeExame, examWapi.getListaExames());
                     }
-                    // The progress bar is not hidden here; OnResume hides it when the user comes
-                    // back from the next screen.
+                    // After a lookup that opened the next screen the progress bar stays; OnResume
+                    // hides it when the user comes back.
                     btnPesquisar.Enabled = true;
                     ListView.Enabled = true;
                 }, TaskContinuationOptions.ExecuteSynchronously);
@@ -347,12 +348,12 @@ namespace DorveMex.Droid.View {
                 img.Focusable = false;
                 img.FocusableInTouchMode = false;
                 img.Clickable = true;
-                // This handler captures the item and position from when the view was first
-                // inflated. A recycled view keeps those, even though only the name below is
-                // refreshed.
+                // Rows are recycled, so the handler reads the position the view shows now from
+                // the icon's Tag, set below on every bind.
                 img.Click += delegate(object sender, System.EventArgs args) {
-                    item.setSelecionado(true);
-                    lista.PerformItemClick(view, position, view.Id);
+                    int posicao = (int)img.Tag;
+                    items[posicao].setSelecionado(true);
+                    lista.PerformItemClick(view, posicao, view.Id);
                 };
 
                 // The placeholder row has no icon to tap; the hidden state also stays with any
@@ -362,6 +363,7 @@ namespace DorveMex.Droid.View {
                 }
             }
             view.FindViewById<TextView>(Resource.Id.edtNome).Text = item.Nome;
+            view.FindViewById<ImageButton>(Resource.Id.imgIcone).Tag = position;
 
             return view;
         }

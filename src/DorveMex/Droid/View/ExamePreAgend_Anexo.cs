@@ -216,14 +216,13 @@ namespace DorveMex.Droid.View
                     // The shared reference is dropped once the view holds the bitmap, leaving the
                     // ImageView as its only holder.
                     AppFile.bitmap = null;
+
+                    // Continuar is enabled only after an image was decoded and shown.
+                    btnContinuar.Enabled = true;
                 }
 
                 // Dispose of the Java side bitmap.
                 System.GC.Collect();
-
-                // Only reached when no exception occurred, so Continuar is enabled only after a
-                // load that succeeded.
-                btnContinuar.Enabled = true;
             } catch (System.Exception ex) {
                 Toast toast = Toast.MakeText (this, "Erro: " + ex.Message, ToastLength.Short);
                 toast.SetGravity (GravityFlags.Center, 0, 0);
