@@ -80,5 +80,25 @@ namespace DorveMex.Tests
             Assert.Equal("Farmacia_Lista", Tela);
             Assert.Equal(1, dispositivo.RowCount);
         }
+
+        /// <summary>A typed card with a part left empty is refused with a message, and the screen
+        /// turns with parts 4 and 5 empty.</summary>
+        [Fact]
+        public void OutroCartaoComParteVaziaERecusadoEAguentaOGiro()
+        {
+            Menu(3);
+            dispositivo.Tap("rbtn_OutroCartao");
+            foreach (var (id, parte) in new[] { ("2", "5447"), ("3", "000008"), ("4", "00") })
+                dispositivo.Type("edt_NumCarteira" + id, parte);
+            dispositivo.Tap("imgbtn_Autenticar");
+            Assert.Equal("Número do Cartão Inválido!", dispositivo.TextOf("txv_Mensagem"));
+            Assert.False(dispositivo.Find("btn_Medicamentos").Enabled);
+
+            dispositivo.Type("edt_NumCarteira4", "");
+            dispositivo.Rotate();
+            Assert.True(dispositivo.Find<Android.Widget.RadioButton>("rbtn_OutroCartao").Checked);
+            Assert.Equal("000008", dispositivo.TextOf("edt_NumCarteira3"));
+            Assert.False(dispositivo.Find("btn_Medicamentos").Enabled);
+        }
     }
 }

@@ -169,13 +169,22 @@ namespace DorveMex.Droid.View
                 {
                     tentouAutenticar = true;
                     Usuario usr = new Usuario();
-                    // Convert.ToInt32 throws on an empty or non-numeric field, and that exception
-                    // escapes this handler rather than reaching the catch in Autenticar.
-                    usr.numCart1 = Convert.ToInt32(edtNumCart1.Text);
-                    usr.numCart2 = Convert.ToInt32(edtNumCart2.Text);
-                    usr.numCart3 = Convert.ToInt32(edtNumCart3.Text);
-                    usr.numCart4 = Convert.ToInt32(edtNumCart4.Text);
-                    usr.numCart5 = Convert.ToInt32(edtNumCart5.Text);
+                    // Convert.ToInt32 throws on an empty or non-numeric field; such a card is
+                    // refused here with a message, as the catch in Autenticar does not cover this
+                    // handler.
+                    try
+                    {
+                        usr.numCart1 = Convert.ToInt32(edtNumCart1.Text);
+                        usr.numCart2 = Convert.ToInt32(edtNumCart2.Text);
+                        usr.numCart3 = Convert.ToInt32(edtNumCart3.Text);
+                        usr.numCart4 = Convert.ToInt32(edtNumCart4.Text);
+                        usr.numCart5 = Convert.ToInt32(edtNumCart5.Text);
+                    }
+                    catch (Exception)
+                    {
+                        txvMensagem.Text = "Número do Cartão Inválido!";
+                        return;
+                    }
                     Autenticar(usr.NumCartaoFmt);
                 };
             }
@@ -292,8 +301,9 @@ namespace DorveMex.Droid.View
                 else if (opcao == 2)
                 {
                     // Re-authenticates a typed card after restore only if its last two parts are
-                    // nonzero, on the assumption that a number was actually entered.
-                    if (Convert.ToInt32(edtNumCart4.Text) > 0 || Convert.ToInt32(edtNumCart5.Text) > 0)
+                    // nonzero (hold something besides zeros; empty counts as zero), on the
+                    // assumption that a number was actually entered.
+                    if (edtNumCart4.Text.Replace("0", "").Length > 0 || edtNumCart5.Text.Replace("0", "").Length > 0)
                     {
                         btnAutenticar.PerformClick();
                     }
@@ -369,11 +379,11 @@ namespace DorveMex.Droid.View
                 edtNumCart3.InputType = InputTypes.ClassNumber;
                 edtNumCart4.InputType = InputTypes.ClassNumber;
                 edtNumCart5.InputType = InputTypes.ClassNumber;
-                edtNumCart1.SetTextAppearance(this, Resource.Color.LightMedium);
-                edtNumCart2.SetTextAppearance(this, Resource.Color.LightMedium);
-                edtNumCart3.SetTextAppearance(this, Resource.Color.LightMedium);
-                edtNumCart4.SetTextAppearance(this, Resource.Color.LightMedium);
-                edtNumCart5.SetTextAppearance(this, Resource.Color.LightMedium);
+                edtNumCart1.SetTextAppearance(this, Resource.Style.editTextEnabled);
+                edtNumCart2.SetTextAppearance(this, Resource.Style.editTextEnabled);
+                edtNumCart3.SetTextAppearance(this, Resource.Style.editTextEnabled);
+                edtNumCart4.SetTextAppearance(this, Resource.Style.editTextEnabled);
+                edtNumCart5.SetTextAppearance(this, Resource.Style.editTextEnabled);
 
                 btnAutenticar.Enabled = true;
 
@@ -395,11 +405,11 @@ namespace DorveMex.Droid.View
                 edtNumCart3.Enabled = false;
                 edtNumCart4.Enabled = false;
                 edtNumCart5.Enabled = false;
-                edtNumCart1.SetTextAppearance(this, Resource.Color.LightTransp);
-                edtNumCart2.SetTextAppearance(this, Resource.Color.LightTransp);
-                edtNumCart3.SetTextAppearance(this, Resource.Color.LightTransp);
-                edtNumCart4.SetTextAppearance(this, Resource.Color.LightTransp);
-                edtNumCart5.SetTextAppearance(this, Resource.Color.LightTransp);
+                edtNumCart1.SetTextAppearance(this, Resource.Style.editTextDisabled);
+                edtNumCart2.SetTextAppearance(this, Resource.Style.editTextDisabled);
+                edtNumCart3.SetTextAppearance(this, Resource.Style.editTextDisabled);
+                edtNumCart4.SetTextAppearance(this, Resource.Style.editTextDisabled);
+                edtNumCart5.SetTextAppearance(this, Resource.Style.editTextDisabled);
 
                 btnAutenticar.Enabled = false;
             }
