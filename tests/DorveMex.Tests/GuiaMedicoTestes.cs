@@ -220,5 +220,47 @@ namespace DorveMex.Tests
             dispositivo.Back();
             Assert.Equal(Nenhum, dispositivo.Row(0).FindViewById<TextView>(dispositivo.IdOf("campoNome")).Text);
         }
+
+        /// <summary>A typed card with a part left empty is refused with a message, and the screen
+        /// turns with that part still empty.</summary>
+        [Fact]
+        public void OutroCartaoComParteVaziaERecusadoEAguentaOGiro()
+        {
+            Menu(1);
+            dispositivo.Tap("rbtn_OutroCartao");
+            dispositivo.Type("edtNumCart2", "5447");
+            dispositivo.Tap("btnAutenticar");
+            Assert.Equal("Número do Cartão Inválido!", dispositivo.TextOf("txvMensagem"));
+            Assert.False(dispositivo.Find("btnContinuar").Enabled);
+
+            dispositivo.Rotate();
+            Assert.True(dispositivo.Find<RadioButton>("rbtn_OutroCartao").Checked);
+            Assert.Equal("5447", dispositivo.TextOf("edtNumCart2"));
+            Assert.False(dispositivo.Find("btnContinuar").Enabled);
+        }
+
+        /// <summary>The update with the server down: a second tap while it starts is not taken, the
+        /// error stays shown, no version counts as installed, and the update is offered again, also
+        /// after the screen turns.</summary>
+        [Fact]
+        public void AtualizacaoQueFalhaNaoContaComoConcluida()
+        {
+            Menu(1);
+            dispositivo.Tap("rbtn_NaoDaldaren");
+            dispositivo.Tap("btnContinuar");
+            Assert.Equal("GuiaMedico_AtuDb", Tela);
+            servidor.Parar();
+
+            dispositivo.Find("btnCon").PerformClick();
+            Assert.False(dispositivo.Tap("btnCon"));
+            Assert.True(dispositivo.WaitFor(() => dispositivo.Find("btnCon").Enabled));
+            Assert.Equal("Erro: Não foi possível recuperar a Lista de Parceiros", dispositivo.TextOf("txvMensagem"));
+            Assert.Equal("Atualizar", dispositivo.TextOf("btnCon"));
+            Assert.DoesNotContain(new VersaoDadosDb().GetItems(), v => v.Atualizada);
+
+            dispositivo.Rotate();
+            Assert.Equal("Erro: Não foi possível recuperar a Lista de Parceiros", dispositivo.TextOf("txvMensagem"));
+            Assert.Equal("Atualizar", dispositivo.TextOf("btnCon"));
+        }
     }
 }

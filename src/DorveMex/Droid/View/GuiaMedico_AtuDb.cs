@@ -111,6 +111,7 @@ namespace DorveMex.Droid.View
             if (this.fase == 1)
             {
                 this.prbAtualizacao.Progress = 0;
+                this.HabilitarContinuar(false, null);
                 ThreadPool.QueueUserWorkItem(o => this.AtualizarDb());
             }
             else if (this.fase == 2)
@@ -122,8 +123,8 @@ namespace DorveMex.Droid.View
         }
 
         /// <summary>
-        /// Enabling the button always marks the phase as 2, even when it is re-enabled as
-        /// "Atualizar" after an error.
+        /// Enabling the button as "Continuar" marks the phase as 2; enabling it otherwise, as
+        /// "Atualizar" after an error, marks it as 0, so a recreation offers the update again.
         /// </summary>
         private void HabilitarContinuar(bool habilitar, string texto)
         {
@@ -132,7 +133,7 @@ namespace DorveMex.Droid.View
                 this.btnContinuar.Text = texto;
 
             if (habilitar)
-                this.fase = 2; // Processamento com sucesso
+                this.fase = "Continuar".Equals(texto) ? 2 : 0; // 2 => Processamento com sucesso
         }
 
         private bool Continuar()
@@ -141,6 +142,8 @@ namespace DorveMex.Droid.View
             // match the text set in HabilitarContinuar.
             if (!btnContinuar.Text.Equals("Continuar")) // Atualizar
             {
+                // Disabled at once, so a second tap cannot start a second update.
+                this.HabilitarContinuar(false, null);
                 ThreadPool.QueueUserWorkItem(o => this.AtualizarDb());
                 return false;
             }
@@ -203,6 +206,7 @@ namespace DorveMex.Droid.View
                     this.RunOnUiThread(() =>
                     {
                         txvMensagem.Text = "Aparelho sem conexão com a Internet!";
+                        this.HabilitarContinuar(true, null);
                     });
                     return false;
                 }
@@ -216,11 +220,13 @@ namespace DorveMex.Droid.View
                 });
 
                 this.totalParceiros = 0;
-                // The continuation runs even when the download task faulted. The version is
-                // committed and success is shown regardless, because RecuperarSalvarDados catches
-                // its own errors.
+                // RecuperarSalvarDados catches and shows its own errors and then returns false;
+                // only a download that went through commits the version and shows success.
                 this.RecuperarSalvarDados().ContinueWith((t) =>
                 {
+                    if (!t.Result)
+                        return;
+
                     VersaoDadosDb dbVersao = new VersaoDadosDb();
                     dbVersao.EfetivarAtualizacao(numCartao);
 
@@ -244,7 +250,7 @@ namespace DorveMex.Droid.View
             return false;
         }
 
-        private async Task RecuperarSalvarDados()
+        private async Task<bool> RecuperarSalvarDados()
         {
             try
             {
@@ -288,8 +294,8 @@ namespace DorveMex.Droid.View
                 }, TaskContinuationOptions.AttachedToParent);
 
                 GuiaMedicoWApi gMedWApi = new GuiaMedicoWApi(numCartao);
-                // This continuation is not awaited as attached, and exceptions thrown inside it
-                // never reach the catch below.
+                // As with the two above, an exception thrown inside this continuation reaches the
+                // catch below through the await.
                 await gMedWApi.SelecionarParceiros().ContinueWith((t) =>
                 {
                     if (!gMedWApi.isListaParceirosOk())
@@ -377,7 +383,9 @@ namespace DorveMex.Droid.View
                     txvMensagem.Text = "Erro: " + e.Message;
                     this.HabilitarContinuar(true, "Atualizar");
                 });
+                return false;
             }
+            return true;
         }
     }
 }

@@ -201,14 +201,21 @@ namespace DorveMex.Droid.View
                     tentouAutenticar = true;
 
                     NorraVan.Model.Usuario u = new NorraVan.Model.Usuario();
-                    // Convert.ToInt32 throws FormatException on empty or non-digit text, so every
-                    // part must hold digits when the button is pressed. The catch in Autenticar
-                    // does not cover this handler.
-                    u.numCart1 = Convert.ToInt32(edtNumCart1.Text);
-                    u.numCart2 = Convert.ToInt32(edtNumCart2.Text);
-                    u.numCart3 = Convert.ToInt32(edtNumCart3.Text);
-                    u.numCart4 = Convert.ToInt32(edtNumCart4.Text);
-                    u.numCart5 = Convert.ToInt32(edtNumCart5.Text);
+                    // Convert.ToInt32 throws on empty or non-digit text; such a card is refused
+                    // here with a message, as the catch in Autenticar does not cover this handler.
+                    try
+                    {
+                        u.numCart1 = Convert.ToInt32(edtNumCart1.Text);
+                        u.numCart2 = Convert.ToInt32(edtNumCart2.Text);
+                        u.numCart3 = Convert.ToInt32(edtNumCart3.Text);
+                        u.numCart4 = Convert.ToInt32(edtNumCart4.Text);
+                        u.numCart5 = Convert.ToInt32(edtNumCart5.Text);
+                    }
+                    catch (System.Exception)
+                    {
+                        txvMensagem.Text = "Número do Cartão Inválido!";
+                        return;
+                    }
 
                     Autenticar(u.NumCartaoFmt, false);
                 };
@@ -268,9 +275,8 @@ namespace DorveMex.Droid.View
 
         protected override void OnSaveInstanceState(Bundle outState)
         {
-            // Falls back to the non-member option when neither of the other two buttons is
-            // checked.
-            int opcao = 3; //Não Daldaren
+            // 0 when no option is checked yet.
+            int opcao = 0;
             if (rbtn_CartaoCad.Checked)
             {
                 opcao = 1; //Seleciona o cartão do cadastro
@@ -278,6 +284,10 @@ namespace DorveMex.Droid.View
             else if (rbtn_OutroCartao.Checked)
             {
                 opcao = 2; //Informa outro cartão 
+            }
+            else if (rbtn_NaoDaldaren.Checked)
+            {
+                opcao = 3; //Não Daldaren
             }
             outState.PutInt("opcao", opcao);
 
@@ -327,9 +337,9 @@ namespace DorveMex.Droid.View
                 }
                 else if (opcao == 2)
                 {
-                    // Re-runs authentication after a restore only when part 4 or 5 is non-zero.
-                    // This parses the fields as well, so they must hold digits here too.
-                    if (Convert.ToInt32(edtNumCart4.Text) > 0 || Convert.ToInt32(edtNumCart5.Text) > 0) 
+                    // Re-runs authentication after a restore only when part 4 or 5 is non-zero,
+                    // that is, holds something besides zeros (an empty part counts as zero).
+                    if (edtNumCart4.Text.Replace("0", "").Length > 0 || edtNumCart5.Text.Replace("0", "").Length > 0)
                     {
                         btnAutenticar.PerformClick();
                     }
@@ -568,8 +578,8 @@ namespace DorveMex.Droid.View
                 {
                     NorraVan.Model.Beneficiario ben = benWapi.getBeneficiario();
                     // A null message means the beneficiary passed the checks. Any text is shown as
-                    // the reason for refusal.
-                    String msgErro = ben.consistirGuiaMedico();
+                    // the reason for refusal; a failed call or no beneficiary is not authenticated.
+                    String msgErro = (t.IsFaulted || ben == null) ? NorraVan.Model.Geral.MENS_AUTENT_NAO_REALIZADA : ben.consistirGuiaMedico();
 
                     if (msgErro != null)
                     {
