@@ -163,7 +163,7 @@ namespace Android.Content
 namespace Android.Content.PM
 {
     using Android.App;
-    [Flags] public enum ConfigChanges { Orientation = 0x80 }
+    [Flags] public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }
     [Flags] public enum PackageInfoFlags { MatchDefaultOnly = 0x10000 }
     public class PackageInfo : Java.Lang.Object { public string VersionName { get; set; } }
     public class ResolveInfo : Java.Lang.Object { }

@@ -16,7 +16,7 @@ namespace DorveMex.Droid
 	/// <summary>
 	/// Classe de Acesso
 	/// </summary>
-	[Activity(Label = "Daldaren Jalteria", MainLauncher = true, Icon = "@drawable/icon", Theme = "@style/Daldaren_temaPrinc", ConfigurationChanges = ConfigChanges.Orientation)]
+	[Activity(Label = "Daldaren Jalteria", MainLauncher = true, Icon = "@drawable/icon", Theme = "@style/Daldaren_temaPrinc", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     [IntentFilter(new[] { Android.Content.Intent.ActionView },
         AutoVerify = true,
         Categories = new[] { Android.Content.Intent.CategoryDefault, Android.Content.Intent.CategoryBrowsable },
@@ -41,8 +41,8 @@ namespace DorveMex.Droid
 			CarregarMenu();
 		}
 
-		// Orientation changes arrive here instead of restarting the activity, as declared in
-		// ConfigurationChanges.
+		// Orientation changes (with the screen size change they bring) arrive here instead of
+		// restarting the activity, as declared in ConfigurationChanges.
 		public override void OnConfigurationChanged(Configuration newConfig)
 		{
 			base.OnConfigurationChanged(newConfig);

@@ -99,8 +99,9 @@ namespace DorveMex.Droid.View
         {
             base.OnRestart();
 
-            // This runs on the UI thread, so any database read here blocks it.
-            this.CarregarDados(true); // Buscando no banco de dados
+            // Runs on a background thread as well, so the database read does not block the UI
+            // thread.
+            ThreadPool.QueueUserWorkItem(o => this.CarregarDados(true)); // Buscando no banco de dados
         }
 
         private void CarregarDados(bool usarDb)
@@ -200,12 +201,15 @@ namespace DorveMex.Droid.View
             }
             catch (Exception e)
             {
-                Toast t = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
-                t.SetGravity(GravityFlags.Center, 0, 0);
-                t.Show();
+                this.RunOnUiThread(() =>
+                {
+                    Toast t = Toast.MakeText(this, "Erro: " + e.Message, ToastLength.Long);
+                    t.SetGravity(GravityFlags.Center, 0, 0);
+                    t.Show();
 
-                prbConsulta.Visibility = ViewStates.Gone;
-                txvMensagem.Text = "";
+                    prbConsulta.Visibility = ViewStates.Gone;
+                    txvMensagem.Text = "";
+                });
             }
         }
 

@@ -59,12 +59,12 @@ namespace DorveMex.Droid.View
 
         /// <summary>
         /// Reloads the list whenever the activity comes back from being stopped, so the list is
-        /// rebuilt from the database.
+        /// rebuilt from the database, on a pool thread as in OnCreate.
         /// </summary>
         protected override void OnRestart()
         {
             base.OnRestart();
-            CarregarDados();
+            System.Threading.ThreadPool.QueueUserWorkItem(o => CarregarDados());
         }
 
         void CarregarDados()

@@ -107,6 +107,7 @@ namespace DorveMex.Droid.View
 			{
 				// Shown until the load succeeds; an offline device or an exception replaces it
 				// with an error text that stays visible.
+				txvMensagem.Visibility = ViewStates.Visible;
 				txvMensagem.Text = "Acessando página web ...";
 
 				//Verificar se está Online

@@ -32,6 +32,7 @@ namespace DorveMex.Droid.View
         /// non-favourite path.
         /// </summary>
         private ParceiroDb parcDb = new ParceiroDb();
+        private bool toqueIndiceRegistrado; // Touch do índice lateral já registrado
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -257,8 +258,10 @@ namespace DorveMex.Droid.View
                 layoutIndex.AddView(indexItem);
             }
 
-            // Registered on each rebuild, so after several loads the same touch runs
-            // displayListItem more than once.
+            // Registered on the first build only, so one touch runs displayListItem once.
+            if (toqueIndiceRegistrado)
+                return;
+            toqueIndiceRegistrado = true;
             layoutIndex.Touch += delegate (object sender, View.TouchEventArgs args)
             {
                 sideIndexX = args.Event.GetX();

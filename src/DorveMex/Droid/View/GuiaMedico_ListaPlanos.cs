@@ -65,15 +65,14 @@ namespace DorveMex.Droid.View
 		{
 			base.OnRestart();
 			txvMensagem.Text = "";
-			// On return to the screen the data is reloaded on the UI thread, so the database read
-			// blocks it.
-			CarregarDados(true);
+			// On return to the screen the data is reloaded on a pool thread too, so the database read
+			// does not block the UI thread.
+			System.Threading.ThreadPool.QueueUserWorkItem(o => CarregarDados(true));
 		}
 
 		void CarregarDados(bool usarDb)
 		{
-			// Called from both a worker and the UI thread, so the UI is touched only through
-			// RunOnUiThread here.
+			// Runs on a pool thread, so the UI is touched only through RunOnUiThread here.
 			this.RunOnUiThread(() => { prbConsulta.Visibility = ViewStates.Visible; txvMensagem.Visibility = ViewStates.Visible; txvMensagem.Text = "Pesquisando ..."; });
 			try
 			{
@@ -87,12 +86,15 @@ namespace DorveMex.Droid.View
 			}
 			catch (Exception ex)
 			{
-				Toast tMens = Toast.MakeText(this, "Erro: " + ex.Message, ToastLength.Long);
-				tMens.SetGravity(GravityFlags.Center, 0, 0);
-				tMens.Show();
+				this.RunOnUiThread(() =>
+				{
+					Toast tMens = Toast.MakeText(this, "Erro: " + ex.Message, ToastLength.Long);
+					tMens.SetGravity(GravityFlags.Center, 0, 0);
+					tMens.Show();
 
-				prbConsulta.Visibility = ViewStates.Gone;
-				txvMensagem.Text = "";
+					prbConsulta.Visibility = ViewStates.Gone;
+					txvMensagem.Text = "";
+				});
 			}
 		}
 

@@ -64,6 +64,7 @@ namespace DorveMex.Droid.View
                 // The cache is cleared on every stop, so each visit downloads the page again.
                 localWebView.ClearCache(true);
                 localWebView.Dispose();
+                localWebView = null;
             }
             base.OnStop();
         }
@@ -87,6 +88,7 @@ namespace DorveMex.Droid.View
         {
             try
             {
+                txvMensagem.Visibility = ViewStates.Visible;
                 txvMensagem.Text = "Acessando página web ...";
                 bool isInternet = AndroidUtil.temConexaoInternet(this);
                 if (!isInternet)
