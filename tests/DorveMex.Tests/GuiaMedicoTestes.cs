@@ -209,6 +209,13 @@ namespace DorveMex.Tests
             Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("txvMensagem") == "Indicação envidada!"));
             var ind = servidor.Indicacoes.Single();
             Assert.Equal(("João Pedro Souza", "Carla Dias", "carla@exemplo.com", "Hospital Santa Brísida"), (ind.NomeRemetente, ind.NomeDestinatario, ind.EmailDestinatario, ind.NomeMedico));
+            // With the server gone the send reports the failure.
+            servidor.Parar();
+            dispositivo.Type("edtNomeAmigo", "Carla Dias");
+            dispositivo.Type("edtEmailAmigo", "carla@exemplo.com");
+            dispositivo.Tap("btnEnviarIndicacao");
+            Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("txvMensagem") == "Houve uma falha no envio. Tente mais tarde."));
+            servidor.Iniciar(servidor.Porta);
 
             // Back to the guide start: with a favourite, Continuar opens the favourites.
             while (Tela != "GuiaMedico_Inicio") dispositivo.Back();
@@ -222,32 +229,62 @@ namespace DorveMex.Tests
             Assert.Equal(Nenhum, dispositivo.Row(0).FindViewById<TextView>(dispositivo.IdOf("campoNome")).Text);
         }
 
-        /// <summary>With the server gone during an update and a referral: the stored plans stay and the
-        /// referral reports the failure.</summary>
+        /// <summary>A typed card with a part left empty is refused with a message, and the screen
+        /// turns with that part still empty.</summary>
         [Fact]
-        public void SemServidorAtualizacaoGuardaPlanosEIndicacaoAvisaAFalha()
+        public void OutroCartaoComParteVaziaERecusadoEAguentaOGiro()
+        {
+            Menu(1);
+            dispositivo.Tap("rbtn_OutroCartao");
+            dispositivo.Type("edtNumCart2", "5447");
+            dispositivo.Tap("btnAutenticar");
+            Assert.Equal("Número do Cartão Inválido!", dispositivo.TextOf("txvMensagem"));
+            Assert.False(dispositivo.Find("btnContinuar").Enabled);
+
+            dispositivo.Rotate();
+            Assert.True(dispositivo.Find<RadioButton>("rbtn_OutroCartao").Checked);
+            Assert.Equal("5447", dispositivo.TextOf("edtNumCart2"));
+            Assert.False(dispositivo.Find("btnContinuar").Enabled);
+        }
+
+        /// <summary>The update with the server down, without the card and with it: a second tap while
+        /// it starts is not taken, the error stays shown, the stored plans stay, no blank plan of the
+        /// member is saved, no version counts as installed, and the update is offered again, also
+        /// after the screen turns.</summary>
+        [Fact]
+        public void AtualizacaoQueFalhaNaoContaComoConcluida()
         {
             SalvarCartaoJoao();
-            AbrirPesquisa("rbtn_NaoDaldaren");
+            new InfoPlanoDb().InsertAll(new[] { new InfoPlano { NoContrato = "Plano guardado" } });
+            Menu(1);
+            dispositivo.Tap("rbtn_NaoDaldaren");
+            dispositivo.Tap("btnContinuar");
+            Assert.Equal("GuiaMedico_AtuDb", Tela);
+            servidor.Parar();
+
+            dispositivo.Find("btnCon").PerformClick();
+            Assert.False(dispositivo.Tap("btnCon"));
+            Assert.True(dispositivo.WaitFor(() => dispositivo.Find("btnCon").Enabled));
+            Assert.Equal("Erro: Não foi possível recuperar a Lista de Planos", dispositivo.TextOf("txvMensagem"));
+            Assert.Equal("Atualizar", dispositivo.TextOf("btnCon"));
+            Assert.Equal("Plano guardado", new InfoPlanoDb().GetAllItems().Single().NoContrato);
+            Assert.DoesNotContain(new VersaoDadosDb().GetItems(), v => v.Atualizada);
+
+            dispositivo.Rotate();
+            Assert.Equal("Erro: Não foi possível recuperar a Lista de Planos", dispositivo.TextOf("txvMensagem"));
+            Assert.Equal("Atualizar", dispositivo.TextOf("btnCon"));
+
+            // With the card, the member's plan is asked first.
+            servidor.Iniciar(servidor.Porta);
             dispositivo.Back();
             dispositivo.Tap("rbtn_CartaoCad");
             dispositivo.Tap("btnContinuar");
+            Assert.Equal("GuiaMedico_AtuDb", Tela);
             servidor.Parar();
-            Atualizar();
-            Assert.Equal(servidor.Dados.Planos.Count, new InfoPlanoDb().GetAllItems().Count());
-            Assert.Null(new InfoMeuPlanoDb().GetItemMeuPlano());
-
             dispositivo.Tap("btnCon");
-            Escolher("spnCidade", "Todas");
-            dispositivo.Type("edtNome", "Hospital");
-            Pesquisar();
-            dispositivo.TapRow(0);
-            dispositivo.Tap("chkIndicacao");
-            dispositivo.Type("edtEmail", "joao@exemplo.com");
-            dispositivo.Type("edtNomeAmigo", "Carla Dias");
-            dispositivo.Type("edtEmailAmigo", "carla@exemplo.com");
-            dispositivo.Tap("btnEnviarIndicacao");
-            Assert.True(dispositivo.WaitFor(() => dispositivo.TextOf("txvMensagem") == "Houve uma falha no envio. Tente mais tarde."));
+            Assert.True(dispositivo.WaitFor(() => dispositivo.Find("btnCon").Enabled));
+            Assert.Equal("Erro: Não foi possível recuperar as Informações do Meu Plano", dispositivo.TextOf("txvMensagem"));
+            Assert.Null(new InfoMeuPlanoDb().GetItemMeuPlano());
         }
     }
 }
