@@ -135,11 +135,9 @@ namespace NorraVan.Model
         {
             try
             {
-                string Expressao = enderecoEmail;
-
                 // The pattern is not anchored, so a text that only contains an address somewhere
                 // inside also matches.
-                if (System.Text.RegularExpressions.Regex.IsMatch(Expressao, @"\w+@[a-zA-Z0-9_-]+?\.[a-zA-Z]{2,3}"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(enderecoEmail, @"\w+@[a-zA-Z0-9_-]+?\.[a-zA-Z]{2,3}"))
                 {
                     return true;
                 }

@@ -486,9 +486,9 @@ namespace NorraVan.Model
         public static List<Parceiro> Reorganizar(List<Parceiro> listaOri)
         {
             List<Parceiro> listaRes = new List<Parceiro>();
-            Parceiro pPresenso = new Parceiro();
+            Parceiro pAtual = new Parceiro();
             // True only before the first row; it seeds the accumulator without emitting anything.
-            Boolean vQhebarra = true;
+            Boolean vPrimeiraVez = true;
             // Set when a new group starts so that the merge block skips the row that opened it,
             // because that row is already the accumulator.
             Boolean vNovaChave = true;
@@ -496,43 +496,43 @@ namespace NorraVan.Model
             foreach (Parceiro p in listaOri)
             {
                 // 1a. vez
-                if (vQhebarra)
+                if (vPrimeiraVez)
                 {
-                    pPresenso = p;
+                    pAtual = p;
                     // Não considere próxima palavra como Especialidade se o Código da Esp. no retorno do contratado não for válido.
                     if (!String.IsNullOrEmpty(p.Especialidade))
                     {
                         // A specialty on a doctor without a valid code is treated as a service and
                         // moved out of Especialidade.
-                        if (isEspecialidade(pPresenso.TpPrestadorDesc, p.Codigo_Especialidade))
+                        if (isEspecialidade(pAtual.TpPrestadorDesc, p.Codigo_Especialidade))
                         {
-                            pPresenso.setRCE(p.TpPrestadorDesc, p.NR_ESP_RCE);
+                            pAtual.setRCE(p.TpPrestadorDesc, p.NR_ESP_RCE);
                         }
                         else
                         {
-                            pPresenso.setServico(p.Especialidade);
-                            pPresenso.Especialidade = "";
+                            pAtual.setServico(p.Especialidade);
+                            pAtual.Especialidade = "";
                         }
                     }
-                    vQhebarra = false;
+                    vPrimeiraVez = false;
                 }
 
                 // Throws if CRM or Logradouro is null on the accumulator.
-                if (!pPresenso.CRM.Equals(p.CRM) || !pPresenso.Logradouro.Equals(p.Logradouro))
+                if (!pAtual.CRM.Equals(p.CRM) || !pAtual.Logradouro.Equals(p.Logradouro))
                 {
-                    listaRes.Add(pPresenso);
-                    pPresenso = p;
+                    listaRes.Add(pAtual);
+                    pAtual = p;
                     // Não considere próxima palavra como Especialidade se o Código da Esp. no retorno do contratado não for válido.
                     if (!String.IsNullOrEmpty(p.Especialidade))
                     {
-                        if (isEspecialidade(pPresenso.TpPrestadorDesc, p.Codigo_Especialidade))
+                        if (isEspecialidade(pAtual.TpPrestadorDesc, p.Codigo_Especialidade))
                         {
-                            pPresenso.setRCE(p.TpPrestadorDesc, p.NR_ESP_RCE);
+                            pAtual.setRCE(p.TpPrestadorDesc, p.NR_ESP_RCE);
                         }
                         else
                         {
-                            pPresenso.setServico(p.Especialidade);
-                            pPresenso.Especialidade = "";
+                            pAtual.setServico(p.Especialidade);
+                            pAtual.Especialidade = "";
                         }
                     }
                     vNovaChave = true;
@@ -546,58 +546,58 @@ namespace NorraVan.Model
                     // Preenche com valores presentes
                     if (p.PREST_ACRED.Equals("S"))
                     {
-                        pPresenso.PREST_ACRED = p.PREST_ACRED;
-                        pPresenso.NIVEL_ACRED_50 = p.NIVEL_ACRED_50;
+                        pAtual.PREST_ACRED = p.PREST_ACRED;
+                        pAtual.NIVEL_ACRED_50 = p.NIVEL_ACRED_50;
                         // Institutions accumulate, e.g. "ONA" then "DICQ" gives "ONA, DICQ"; one
                         // already listed is not repeated.
-                        if (String.IsNullOrEmpty(pPresenso.INST_ACRED))
-                            pPresenso.INST_ACRED = p.INST_ACRED;
-                        else if (!String.IsNullOrEmpty(p.INST_ACRED) && pPresenso.INST_ACRED.IndexOf(p.INST_ACRED) < 0)
-                            pPresenso.INST_ACRED = pPresenso.INST_ACRED + ", " + p.INST_ACRED;
+                        if (String.IsNullOrEmpty(pAtual.INST_ACRED))
+                            pAtual.INST_ACRED = p.INST_ACRED;
+                        else if (!String.IsNullOrEmpty(p.INST_ACRED) && pAtual.INST_ACRED.IndexOf(p.INST_ACRED) < 0)
+                            pAtual.INST_ACRED = pAtual.INST_ACRED + ", " + p.INST_ACRED;
                     }
                     if (p.PARTICIP_NOTIVISA.Equals("S"))
                     {
-                        pPresenso.PARTICIP_NOTIVISA = p.PARTICIP_NOTIVISA;
+                        pAtual.PARTICIP_NOTIVISA = p.PARTICIP_NOTIVISA;
                     }
                     if (p.INDIC_POS_GRAD.Equals("S"))
                     {
-                        pPresenso.INDIC_POS_GRAD = p.INDIC_POS_GRAD;
+                        pAtual.INDIC_POS_GRAD = p.INDIC_POS_GRAD;
                     }
                     if (p.INDIC_RESIDENCIA.Equals("S"))
                     {
-                        pPresenso.INDIC_RESIDENCIA = p.INDIC_RESIDENCIA;
+                        pAtual.INDIC_RESIDENCIA = p.INDIC_RESIDENCIA;
                     }
                     if (p.PARTICIP_QUALISS_ANS.Equals("S"))
                     {
-                        pPresenso.PARTICIP_QUALISS_ANS = p.PARTICIP_QUALISS_ANS;
+                        pAtual.PARTICIP_QUALISS_ANS = p.PARTICIP_QUALISS_ANS;
                     }
                     if (p.POSSUI_CERTIFICACAO.Equals("S"))
                     {
-                        pPresenso.POSSUI_CERTIFICACAO = p.POSSUI_CERTIFICACAO;
+                        pAtual.POSSUI_CERTIFICACAO = p.POSSUI_CERTIFICACAO;
                     }
                     if (p.AOURGENCIA_EMERGENCIA.Equals("S"))
                     {
-                        pPresenso.AOURGENCIA_EMERGENCIA = p.AOURGENCIA_EMERGENCIA;
+                        pAtual.AOURGENCIA_EMERGENCIA = p.AOURGENCIA_EMERGENCIA;
                     }
                     if (!String.IsNullOrEmpty(p.Especialidade))
                     {
-                        if (isEspecialidade(pPresenso.TpPrestadorDesc, p.Codigo_Especialidade))
+                        if (isEspecialidade(pAtual.TpPrestadorDesc, p.Codigo_Especialidade))
                         {
-                            pPresenso.setEspecialidade(p.Especialidade);
-                            pPresenso.setRCE(p.TpPrestadorDesc, p.NR_ESP_RCE);
+                            pAtual.setEspecialidade(p.Especialidade);
+                            pAtual.setRCE(p.TpPrestadorDesc, p.NR_ESP_RCE);
                         }
                         else
                         {
-                            pPresenso.setServico(p.Especialidade);
+                            pAtual.setServico(p.Especialidade);
                         }
                     }
-                    pPresenso.setAreaAtuacao(p.Area_De_Atuacao);
+                    pAtual.setAreaAtuacao(p.Area_De_Atuacao);
                 }
                 vNovaChave = false;
             }
 
             // Última vez (an empty list gives an empty result)
-            if (!vQhebarra) listaRes.Add(pPresenso);
+            if (!vPrimeiraVez) listaRes.Add(pAtual);
 
             return listaRes;
         }

@@ -107,9 +107,9 @@ namespace NorraVan.Model
             {
                 return "P";
             }
-            int tam = "0018".Length;
+            int tam = Geral.UNID_DALDAREN_JALTERIA.Length;
             String cod = numCartao.Substring(0, tam);
-            if (cod.Equals("0018"))
+            if (cod.Equals(Geral.UNID_DALDAREN_JALTERIA))
             {
                 return "U";
             }
@@ -128,7 +128,7 @@ namespace NorraVan.Model
         {
             // Acrescenta zeros à direita até completar 17 posições.
             // Não usar o TrimStart pois a string pode contar a Daldaren apenas.
-            for (; numCartao.Length < 17; numCartao += "0");
+            for (; numCartao.Length < Geral.DIGITOS_NUM_CARTAO; numCartao += "0");
 
             return new string[] { numCartao.Substring(0, 4), numCartao.Substring(4, 4), numCartao.Substring(8, 6), numCartao.Substring(14, 2), numCartao.Substring(16, 1) };
         }
@@ -139,7 +139,7 @@ namespace NorraVan.Model
             {
                 return "";
             }
-            if (numCartao.Length == 17)
+            if (numCartao.Length == Geral.DIGITOS_NUM_CARTAO)
             {
                 return numCartao.Substring(0, 4) + "." + numCartao.Substring(4, 4) + "." + numCartao.Substring(8, 6) + "." + numCartao.Substring(14, 2) + "." + numCartao.Substring(16, 1);
             }
@@ -155,7 +155,7 @@ namespace NorraVan.Model
         /// </summary>
         public static string filtrar(string numCartao)
         {
-            int tamCartao = 17;
+            int tamCartao = Geral.DIGITOS_NUM_CARTAO;
             if (numCartao == null)
             {
                 numCartao = "";
