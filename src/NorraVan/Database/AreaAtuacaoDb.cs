@@ -42,16 +42,16 @@ namespace NorraVan.Database
                 ParceiroDb pdb = new ParceiroDb();
                 String codTpPrest = pdb.getCodigo1_TipoRecurso(tipoRecurso);
                 String codTpPrest2 = pdb.getCodigo2_TipoRecurso(tipoRecurso);
-                String fltQh = " WHERE " + "  Area_De_Atuacao <> '' and [TpPrestador] = ?";
+                String flt = " WHERE " + "  Area_De_Atuacao <> '' and [TpPrestador] = ?";
                 object[] args = new object[] { codTpPrest ?? "" };
                 if (codTpPrest2 != null)
                 {
-                    fltQh = " WHERE " + "  Area_De_Atuacao <> '' and [TpPrestador] IN ( ?, ? )";
+                    flt = " WHERE " + "  Area_De_Atuacao <> '' and [TpPrestador] IN ( ?, ? )";
                     args = new object[] { codTpPrest ?? "", codTpPrest2 };
                 }
 
                 return database.Query<AreaAtuacao>("SELECT DISTINCT Codigo_Area_Atuacao as Codigo, Area_De_Atuacao as Nome " +
-                    " FROM [" + "Parceiro" + "] " + fltQh, args);
+                    " FROM [" + "Parceiro" + "] " + flt, args);
             }
         }
     }
