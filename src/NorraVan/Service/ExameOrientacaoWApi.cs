@@ -228,13 +228,13 @@ namespace NorraVan.Service
                         if ((opcao == 1) || (opcao == 3) || (opcao == 4))
                         {
 
-                            var erros = new ExameOrientacaoWApi_Item();
-                            erros = Newtonsoft.Json.JsonConvert.DeserializeObject<ExameOrientacaoWApi_Item>(resultado);
+                            var dados = new ExameOrientacaoWApi_Item();
+                            dados = Newtonsoft.Json.JsonConvert.DeserializeObject<ExameOrientacaoWApi_Item>(resultado);
 
                             if (opcao == 1)
                             {
                                 // If totalExames is absent from the JSON, it stays 0.
-                                numeroExames = erros.totalExames;
+                                numeroExames = dados.totalExames;
                             }
                             else
                             {
@@ -242,26 +242,26 @@ namespace NorraVan.Service
 
                                     exame = new ExameOrientacao();
 
-                                    exame.CodExame = erros.cdExame;
-                                    exame.Nome = erros.noExame;
-                                    exame.CodTipoExame = erros.tpExame;
-                                    exame.TipoExame = erros.nomeTpExame;
+                                    exame.CodExame = dados.cdExame;
+                                    exame.Nome = dados.noExame;
+                                    exame.CodTipoExame = dados.tpExame;
+                                    exame.TipoExame = dados.nomeTpExame;
 
-                                    exame.Orientacoes = erros.instrucoes;
-                                    exame.LocalColeta = erros.localColeta;
-                                    exame.DiaHoraAtend = erros.diaHoraAtendimento;
-                                    exame.Observacoes = erros.dsImportante;
+                                    exame.Orientacoes = dados.instrucoes;
+                                    exame.LocalColeta = dados.localColeta;
+                                    exame.DiaHoraAtend = dados.diaHoraAtendimento;
+                                    exame.Observacoes = dados.dsImportante;
 
                                     // Null flags become "", so callers can compare the strings
                                     // without null checks.
-                                    exame.PrecisaAgendam = erros.aoAgendamento == null? "" : erros.aoAgendamento;
-                                    exame.PrecisaAutoriz = erros.aoAutorizacao == null ? "" : erros.aoAutorizacao;
-                                    exame.Ativo = erros.aoAtivo == null ? "" : erros.aoAtivo;
-                                    exame.PaginaMaisInfo = erros.noArquivo;
+                                    exame.PrecisaAgendam = dados.aoAgendamento == null? "" : dados.aoAgendamento;
+                                    exame.PrecisaAutoriz = dados.aoAutorizacao == null ? "" : dados.aoAutorizacao;
+                                    exame.Ativo = dados.aoAtivo == null ? "" : dados.aoAtivo;
+                                    exame.PaginaMaisInfo = dados.noArquivo;
 
                                     // Here numeroExames works as a found marker: 1 when the exam
                                     // has a name, 0 otherwise.
-                                    if (string.IsNullOrEmpty(erros.noExame))
+                                    if (string.IsNullOrEmpty(dados.noExame))
                                     {
                                         numeroExames = 0;
                                     }
@@ -280,7 +280,7 @@ namespace NorraVan.Service
                                     if (!string.IsNullOrEmpty(exame.PaginaMaisInfo.Trim()))
                                     {
                                         // Procura arquivo
-                                        exame.PaginaMaisInfo = erros.nomeArquivo;
+                                        exame.PaginaMaisInfo = dados.nomeArquivo;
                                     }
                                 }
                             }
@@ -289,16 +289,16 @@ namespace NorraVan.Service
                         else
                         {
                             // opcao = 2
-                            var erros = new List<ExameOrientacaoWApi_Item>();
-                            erros = Newtonsoft.Json.JsonConvert.DeserializeObject <List<ExameOrientacaoWApi_Item>> (resultado);
+                            var itens = new List<ExameOrientacaoWApi_Item>();
+                            itens = Newtonsoft.Json.JsonConvert.DeserializeObject <List<ExameOrientacaoWApi_Item>> (resultado);
 
                             listaExames = new List<ExameOrientacao>();
 
                             // A JSON "null" body deserializes to null, which gives an empty list
                             // and a count of 0.
-                            if (erros != null) { 
+                            if (itens != null) { 
 
-                                foreach (ExameOrientacaoWApi_Item item in erros)
+                                foreach (ExameOrientacaoWApi_Item item in itens)
                                 {
                                     ExameOrientacao aux = new ExameOrientacao();
 

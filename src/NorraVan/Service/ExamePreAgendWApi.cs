@@ -197,8 +197,8 @@ namespace NorraVan.Service
                     if (opcao == opcGetHttp.BenefCancelado || opcao == opcGetHttp.BenefValido ||
                         opcao == opcGetHttp.BenefDados)
                     {
-                        ExamePreAgendWApi_Benef into = new ExamePreAgendWApi_Benef();
-                        into = JsonConvert.DeserializeObject<ExamePreAgendWApi_Benef>(result);
+                        ExamePreAgendWApi_Benef cliente = new ExamePreAgendWApi_Benef();
+                        cliente = JsonConvert.DeserializeObject<ExamePreAgendWApi_Benef>(result);
 
                         if (opcao == opcGetHttp.BenefCancelado)
                         {
@@ -209,7 +209,7 @@ namespace NorraVan.Service
                             // member with one card ends at 0 + 1 = 1. Only a positive count means
                             // a usable card.
                             benef.QtdCarteirinha = 0;
-                            if (into.QtdClientes > 0)
+                            if (cliente.QtdClientes > 0)
                             {
                                 benef.QtdCarteirinha = -999;
                             }
@@ -218,14 +218,14 @@ namespace NorraVan.Service
                         {
                             // The card count is added to the value left by the cancelled check,
                             // not assigned.
-                            benef.QtdCarteirinha += into.QtdClientes;
+                            benef.QtdCarteirinha += cliente.QtdClientes;
                         }
                         else
                         {
-                            benef.NmBeneficiario = into.NmCliente;
-                            benef.NrTelefone = into.NrTelefone;
-                            benef.NrCelular = into.NrCelular;
-                            benef.CdEmail = into.TxEmail;
+                            benef.NmBeneficiario = cliente.NmCliente;
+                            benef.NrTelefone = cliente.NrTelefone;
+                            benef.NrCelular = cliente.NrCelular;
+                            benef.CdEmail = cliente.TxEmail;
                         }
                     }
 
@@ -263,17 +263,17 @@ namespace NorraVan.Service
                         else if (opcao == opcGetHttp.CodSolic)
                         {
                             // Only the next solicitation code is read from this response.
-                            ExamePreAgendWApi_Solicitacao into = new ExamePreAgendWApi_Solicitacao();
-                            into = JsonConvert.DeserializeObject<ExamePreAgendWApi_Solicitacao>(result);
-                                codSolicitacao = into.CdSolicitacao;
+                            ExamePreAgendWApi_Solicitacao solicitacao = new ExamePreAgendWApi_Solicitacao();
+                            solicitacao = JsonConvert.DeserializeObject<ExamePreAgendWApi_Solicitacao>(result);
+                                codSolicitacao = solicitacao.CdSolicitacao;
                         }
                         else if (opcao == opcGetHttp.CodCliente)
                         {
-                            ExamePreAgendWApi_Benef into = new ExamePreAgendWApi_Benef();
-                            into = JsonConvert.DeserializeObject<ExamePreAgendWApi_Benef>(result);
+                            ExamePreAgendWApi_Benef cliente = new ExamePreAgendWApi_Benef();
+                            cliente = JsonConvert.DeserializeObject<ExamePreAgendWApi_Benef>(result);
                             // The next client code arrives in the CdDados field of the member
                             // payload.
-                            codCliente = into.CdDados;
+                            codCliente = cliente.CdDados;
                         }
                     }
                 });

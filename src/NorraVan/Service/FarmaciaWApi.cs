@@ -142,7 +142,7 @@ namespace NorraVan.Service
                                                               "&nrFamilia=" + Model.Usuario.getFamiliaContr(numCartao) +
                                                               "&noItem=" + chavePesquisa.ToUpper()  +
                                                               "&inicial=" + 0 +
-                                                              "&final=" + 500;
+                                                              "&final=" + Geral.NUM_MAXIMO_PROD_FARMACIA;
 
             listaProdutos = new List<Model.Farmacia>();
 
@@ -175,14 +175,14 @@ namespace NorraVan.Service
         async Task executaHttp(string Endereco, int opcao)
         {
             // Executa a chamada HTTP.
-            var httpResp = new HttpClient();
+            var httpClient = new HttpClient();
 
             ServicePointManager.ServerCertificateValidationCallback = Validator;
 
             var request = new HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             request.Headers.Add("Autenticacao", getStringAutorizacao());
 
-            var httpResponse = await httpResp.SendAsync(request);
+            var httpResponse = await httpClient.SendAsync(request);
 
             // Verifica se a solução funcionou
             if (httpResponse.IsSuccessStatusCode)

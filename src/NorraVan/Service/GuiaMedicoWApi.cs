@@ -116,13 +116,13 @@ namespace NorraVan.Service
 
                     System.Console.WriteLine("Sucessso! Dado = " + t.Result);
                     String jsonResults = t.Result;
-                    List<GuiaMedicoWApi_Item> _Bens = new List<GuiaMedicoWApi_Item>();
+                    List<GuiaMedicoWApi_Item> itens = new List<GuiaMedicoWApi_Item>();
                     // A JSON null body yields null here, which ends as an empty list.
-                    _Bens = JsonConvert.DeserializeObject<List<GuiaMedicoWApi_Item>>(jsonResults);
+                    itens = JsonConvert.DeserializeObject<List<GuiaMedicoWApi_Item>>(jsonResults);
                     listaParceiros = new List<Parceiro>();
-                    if (_Bens != null)
+                    if (itens != null)
                     {
-                        foreach (GuiaMedicoWApi_Item item in _Bens)
+                        foreach (GuiaMedicoWApi_Item item in itens)
                         {
                             listaParceiros.Add(item.toParceiro());
                         }

@@ -153,26 +153,26 @@ namespace NorraVan.Service
                     String jsonResults = t.Result;
                     if (opcao == 1)
                     {
-                        InfoPlanoWApi_Item _Bens = new InfoPlanoWApi_Item();
-                        _Bens = JsonConvert.DeserializeObject<InfoPlanoWApi_Item>(jsonResults);
-                        infoP.NoContrato = _Bens.noContrato;
-                        infoP.NrRegistro_ANS = _Bens.nrRegistroAns;
-                        infoP.TpSegmentacao = _Bens.tpSegmentacao;
-                        infoP.TpContratacao = _Bens.tpContratacao;
-                        infoP.TpAbrangencia = _Bens.tpAbrangencia;
-                        infoP.TpSituacao = _Bens.tpSituacao;
+                        InfoPlanoWApi_Item plano = new InfoPlanoWApi_Item();
+                        plano = JsonConvert.DeserializeObject<InfoPlanoWApi_Item>(jsonResults);
+                        infoP.NoContrato = plano.noContrato;
+                        infoP.NrRegistro_ANS = plano.nrRegistroAns;
+                        infoP.TpSegmentacao = plano.tpSegmentacao;
+                        infoP.TpContratacao = plano.tpContratacao;
+                        infoP.TpAbrangencia = plano.tpAbrangencia;
+                        infoP.TpSituacao = plano.tpSituacao;
                     }
                     else
                     if (opcao == 2)
                     {
-                        List<InfoPlanoWApi_Item> _Bens = new List<InfoPlanoWApi_Item>();
+                        List<InfoPlanoWApi_Item> planos = new List<InfoPlanoWApi_Item>();
                         // A JSON null body yields null, which ends as an empty list and a count of
                         // 0.
-                        _Bens = JsonConvert.DeserializeObject<List<InfoPlanoWApi_Item>>(jsonResults);
+                        planos = JsonConvert.DeserializeObject<List<InfoPlanoWApi_Item>>(jsonResults);
                         listaPlanos = new List<InfoPlano>();
-                        if (_Bens != null)
+                        if (planos != null)
                         {
-                            foreach (InfoPlanoWApi_Item item in _Bens)
+                            foreach (InfoPlanoWApi_Item item in planos)
                             {
                                  InfoPlano infoItem = new InfoPlano();
                                 infoItem.NoContrato = item.noContrato;
@@ -189,11 +189,11 @@ namespace NorraVan.Service
                     else
                     if (opcao == 3)
                     {
-                        InfoPlanoWApi_Benef _Bens = new InfoPlanoWApi_Benef();
-                        _Bens = JsonConvert.DeserializeObject<InfoPlanoWApi_Benef>(jsonResults);
+                        InfoPlanoWApi_Benef planoBenef = new InfoPlanoWApi_Benef();
+                        planoBenef = JsonConvert.DeserializeObject<InfoPlanoWApi_Benef>(jsonResults);
                         // Only the registration number is kept; the other fields of the response
                         // are dropped.
-                        NrRegistro_ANS = _Bens.nrRegistroAns;
+                        NrRegistro_ANS = planoBenef.nrRegistroAns;
                     }
                 });
             }

@@ -223,14 +223,14 @@ namespace NorraVan.Service
             // server certificate only when there are no SSL policy errors.
             ServicePointManager.ServerCertificateValidationCallback = Validator;
             // Executa a chamada HTTP.
-            var httpResp = new HttpClient();
+            var httpClient = new HttpClient();
 
             var request = new HttpRequestMessage(HttpMethod.Get, EnderecoServidor.Ajustar(Endereco));
             // Every request carries the custom "Autenticacao" header built by
             // getStringAutorizacao.
             request.Headers.Add("Autenticacao", getStringAutorizacao());
 
-            var httpResponse = await httpResp.SendAsync(request);
+            var httpResponse = await httpClient.SendAsync(request);
 
             // Verifica se a solução funcionou
             if (httpResponse.IsSuccessStatusCode)
