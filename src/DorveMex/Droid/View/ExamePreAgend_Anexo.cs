@@ -307,7 +307,7 @@ namespace DorveMex.Droid.View
 
             // Files over 2 MB (2097152 = 2 × 1024 × 1024 bytes) are refused with a message that
             // includes the actual size, and the user can pick again.
-            if (AppFile._file.Length() > 2097152)
+            if (AppFile._file.Length() > AndroidUtil.MAX_SIZE_ARQ_UPLOAD)
             {
                 txvMensagem.Text = AndroidUtil.getMensErroMaxSizeArqUpload(AppFile._file.Length());
                 btnPesquisar.Enabled = true;

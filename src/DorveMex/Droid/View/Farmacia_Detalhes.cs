@@ -124,7 +124,7 @@ namespace DorveMex.Droid.View
                 UnidadeAtendDb unidDb = new UnidadeAtendDb();
                 UnidadeAtendServicoDb servDb = new UnidadeAtendServicoDb();
 
-                String codUnidade = 8.ToString(); // CÓDIGO HARD-CODED!!!
+                String codUnidade = UnidadeAtend.COD_UNID_FARMACIA.ToString(); // CÓDIGO HARD-CODED!!!
 
                 bool isInternet = AndroidUtil.temConexaoInternet(this);
                 // The local data is used when offline or when requested. The service is called

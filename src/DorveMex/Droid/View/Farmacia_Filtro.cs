@@ -133,14 +133,14 @@ namespace DorveMex.Droid.View
                 {
                     this.RunOnUiThread(() =>
                     {
-                        int nFotos = farWapi.getNumeroProdutos();
+                        int numProdutos = farWapi.getNumeroProdutos();
                         // A negative count signals a service failure, while zero is a valid empty
                         // result.
-                        if (nFotos < 0)
+                        if (numProdutos < 0)
                         {
                             txvMensagem.Text = "Não foi possível selecionar os dados. Tente mais tarde.";
                         }
-                        else if (nFotos == 0)
+                        else if (numProdutos == 0)
                         {
                             txvMensagem.Text = "Nenhum item foi selecionado.";
                         }
@@ -150,9 +150,9 @@ namespace DorveMex.Droid.View
 
                             // A result of 500 or more is treated as truncated by the service, and
                             // the user is warned but still sees the items.
-                            if (lstProdutos.Count >= 500)
+                            if (lstProdutos.Count >= Geral.NUM_MAXIMO_PROD_FARMACIA)
                             {
-                                string s = "Atenção! O resultado da pesquisa foi limitado a ### itens.".Replace("###", 500.ToString());
+                                string s = "Atenção! O resultado da pesquisa foi limitado a ### itens.".Replace("###", Geral.NUM_MAXIMO_PROD_FARMACIA.ToString());
 
                                 Toast t1 = Toast.MakeText(this, s, ToastLength.Long);
                                 t1.SetGravity(GravityFlags.Center, 0, 0);

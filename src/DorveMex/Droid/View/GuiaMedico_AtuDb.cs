@@ -353,7 +353,7 @@ namespace DorveMex.Droid.View
                             // Stopping before at least 1500 rows were requested is treated as a
                             // dropped connection. Example: stopping at i = 1 covers 1000, below
                             // 1500, so the warning is shown.
-                            if (((i + 1) * loteMaxWS) >= 1500)
+                            if (((i + 1) * loteMaxWS) >= Geral.NUM_MINIMO_PARCEIROS)
                             {
                                 break; // Quando finalizado de forma correta, não preenche a mensagem
                             }

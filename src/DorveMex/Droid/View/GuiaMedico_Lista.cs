@@ -238,13 +238,13 @@ namespace DorveMex.Droid.View
             while (tmpIndexListSize > indexMaxSize)
                 tmpIndexListSize /= 2;
 
-            double modulo;
+            double passo;
             if (tmpIndexListSize > 0)
-                modulo = indexListSize / tmpIndexListSize;
+                passo = indexListSize / tmpIndexListSize;
             else
-                modulo = 1;
+                passo = 1;
 
-            for (double i = 1; i <= indexListSize; i = i + modulo)
+            for (double i = 1; i <= indexListSize; i = i + passo)
             {
                 // i counts from 1, hence the -1 to get a zero-based section.
                 string tmpIndexItem = adapter.GetSection((int)i - 1);
@@ -252,7 +252,7 @@ namespace DorveMex.Droid.View
                 indexItem.Text = tmpIndexItem;
                 indexItem.Gravity = GravityFlags.Center;
                 indexItem.TextSize = 15;
-                indexItem.SetTextColor(new Color(0, 102, 0));
+                indexItem.SetTextColor(new Color(Geral.COR_DALDAREN_R, Geral.COR_DALDAREN_G, Geral.COR_DALDAREN_B));
                 LinearLayout.LayoutParams param = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, 1);
                 indexItem.LayoutParameters = param;
                 layoutIndex.AddView(indexItem);
