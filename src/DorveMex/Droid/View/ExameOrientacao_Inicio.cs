@@ -59,10 +59,10 @@ namespace DorveMex.Droid.View
             }
 
             // Botao voltar para home screen
-            ImageButton btn9 = FindViewById<ImageButton>(Resource.Id.imgVoltarHome);
-            if (btn9 != null)
+            ImageButton btnHome = FindViewById<ImageButton>(Resource.Id.imgVoltarHome);
+            if (btnHome != null)
             {
-                btn9.Click += (sender, e) => {
+                btnHome.Click += (sender, e) => {
                     Intent it = new Intent(this, typeof(MainActivity));
                     // ClearTop returns to an existing MainActivity instead of stacking a new one
                     // above this screen.

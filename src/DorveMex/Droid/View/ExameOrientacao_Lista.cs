@@ -87,8 +87,8 @@ namespace DorveMex.Droid.View
 
             var item = new NorraVan.Model.ExameOrientacao();
 
-            var db2 = new NorraVan.Database.ExameOrientacaoDb();
-            items = db2.GetAllItems().ToList();
+            var exameDb = new NorraVan.Database.ExameOrientacaoDb();
+            items = exameDb.GetAllItems().ToList();
 
             // An empty table gets one placeholder row with ID -1, which OnListItemClick ignores.
             if (items.Count <= 0)

@@ -106,7 +106,7 @@ namespace DorveMex.Droid.View
 
 			if (adaptador.Count > 0) {
 				// Position 0 is the blank entry, so this returns "" when nothing was chosen.
-				return (string) adaptador.GetDados (posicao);
+				return adaptador.GetDados (posicao);
 			} else {
 				return "";
 			}

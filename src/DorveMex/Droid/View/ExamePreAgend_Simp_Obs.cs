@@ -82,7 +82,7 @@ namespace DorveMex.Droid.View
 
             // Each focus change, gaining or losing, toggles the hint panel, so it is shown on one
             // change and hidden on the next.
-            txvMelhorHorario.FocusChange += (intentSender, e) =>
+            txvMelhorHorario.FocusChange += (sender, e) =>
             {
                 if (FindViewById(Resource.Id.lnMelhorHorario).Visibility == ViewStates.Visible)
                 {
@@ -94,7 +94,7 @@ namespace DorveMex.Droid.View
                 }
             };
 
-            txvObservacoes.FocusChange += (intentSender, e) =>
+            txvObservacoes.FocusChange += (sender, e) =>
             {
                 if (FindViewById(Resource.Id.lnObservacoes).Visibility == ViewStates.Visible)
                 {
@@ -162,8 +162,8 @@ namespace DorveMex.Droid.View
                 }
 
 
-                var PlanoDb = new ExamePreAgendDb();
-                var planos = PlanoDb.GetItemsPorNome().ToList();
+                var preAgDb = new ExamePreAgendDb();
+                var exames = preAgDb.GetItemsPorNome().ToList();
 
 
                 // Member and contact details come from the extras of the intent that started this

@@ -72,8 +72,8 @@ namespace DorveMex.Droid.View
                 spnCidade.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs e) =>
                 {
                     var spndd = (Spinner)sender;
-                    Cidade_Adapter obj = (Cidade_Adapter)((Spinner)spnCidade).Adapter;
-                    String nomecidade = obj.GetDados(e.Position).Nome;
+                    Cidade_Adapter cidadeAdapter = (Cidade_Adapter)spnCidade.Adapter;
+                    String nomecidade = cidadeAdapter.GetDados(e.Position).Nome;
                     CarregarBairro(nomecidade);
                     CarregarEspecialidade(nomecidade, "Todos");
                 };
@@ -84,9 +84,9 @@ namespace DorveMex.Droid.View
                 spnBairro.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs e) =>
                 {
                     var spndd = (Spinner)sender;
-                    Bairro_Adapter obj = (Bairro_Adapter)((Spinner)spnBairro).Adapter;
+                    Bairro_Adapter bairroAdapter = (Bairro_Adapter)spnBairro.Adapter;
                     string nomeCidade = getCidade().Nome;
-                    string nomeBairro = obj.GetDados(e.Position).Nome;
+                    string nomeBairro = bairroAdapter.GetDados(e.Position).Nome;
                     // The city is read from the spinner, not from the event, because districts
                     // only belong to the currently selected city.
                     CarregarEspecialidade(nomeCidade, nomeBairro);
@@ -98,8 +98,8 @@ namespace DorveMex.Droid.View
                 spnTipoRecurso.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs e) =>
                 {
                     var spndd = (Spinner)sender;
-                    ListaNomes_Adapter obj = (ListaNomes_Adapter)((Spinner)spnTipoRecurso).Adapter;
-                    string tipoRecurso = obj.GetDados(e.Position);
+                    ListaNomes_Adapter tipoRecursoAdapter = (ListaNomes_Adapter)spnTipoRecurso.Adapter;
+                    string tipoRecurso = tipoRecursoAdapter.GetDados(e.Position);
                     CarregarAreaAtuacao(tipoRecurso);
                 };
             }
@@ -197,9 +197,9 @@ namespace DorveMex.Droid.View
             // OnSaveInstanceState runs before the screen is destroyed, so each spinner already has
             // an adapter here. Each saved name stays empty when its spinner has no selection, such
             // as the empty district list shown for "Todas".
-            Cidade_Adapter cidadeAdapter = (Cidade_Adapter)((Spinner)spnCidade).Adapter;
-            Bairro_Adapter bairroAdapter = (Bairro_Adapter)((Spinner)spnBairro).Adapter;
-            Especialidade_Adapter especialidadeAdapter = (Especialidade_Adapter)((Spinner)spnEspecialidade).Adapter;
+            Cidade_Adapter cidadeAdapter = (Cidade_Adapter)spnCidade.Adapter;
+            Bairro_Adapter bairroAdapter = (Bairro_Adapter)spnBairro.Adapter;
+            Especialidade_Adapter especialidadeAdapter = (Especialidade_Adapter)spnEspecialidade.Adapter;
 
             // Empty strings rather than null are saved, so the restore comparisons below only
             // match a name that is really empty.

@@ -382,10 +382,10 @@ namespace DorveMex.Droid.View
                 // spinner selects item 0 on its own, and the blank name keeps that automatic
                 // selection from starting an authentication.
                 this.items = new List<NorraVan.Model.Usuario>();
-                NorraVan.Model.Usuario i = new NorraVan.Model.Usuario();
-                i.Nome = " ";
-                i.Validade = DateTime.Today.AddDays(10);
-                this.items.Add(i);
+                NorraVan.Model.Usuario usuarioVazio = new NorraVan.Model.Usuario();
+                usuarioVazio.Nome = " ";
+                usuarioVazio.Validade = DateTime.Today.AddDays(10);
+                this.items.Add(usuarioVazio);
                 this.items.AddRange(usrDb.GetItemsPorNome().ToList());
 
                 // A count of 2 means the placeholder plus exactly one saved card. Dropping the
@@ -655,7 +655,7 @@ namespace DorveMex.Droid.View
                        new NorraVan.Service.DaldarenJalteriaMobileWS();
 
                    //Parâmetros para obter versão do plano
-                   String plano = wsMob.getDados_VersaoDb(NorraVan.Service.EncryptedString.MobileType.android);
+                   String versaoPlano = wsMob.getDados_VersaoDb(NorraVan.Service.EncryptedString.MobileType.android);
 
                    // Checked only on the online path. The offline path passes numCartao straight
                    // to the local lookups.
@@ -677,7 +677,7 @@ namespace DorveMex.Droid.View
 
                    // The update screen takes over the flow. Returning here skips the favourites
                    // routing below.
-                   if (versaoDb.VerificarAtualizacao(numCartao, plano) || csvDesatualizado)
+                   if (versaoDb.VerificarAtualizacao(numCartao, versaoPlano) || csvDesatualizado)
                    {
                        Intent AtbAtuDb = new Intent(this, typeof(GuiaMedico_AtuDb));
                        AtbAtuDb.PutExtra("NumCartao", numCartao);

@@ -117,10 +117,10 @@ namespace DorveMex.Droid.View
             }
 
             // Botao voltar para home screen
-            var btn9 = FindViewById<ImageButton>(Resource.Id.imgVoltarHome);
-            if (btn9 != null)
+            var btnHome = FindViewById<ImageButton>(Resource.Id.imgVoltarHome);
+            if (btnHome != null)
             {
-                btn9.Click += (sender, e) => {
+                btnHome.Click += (sender, e) => {
                     Intent it = new Intent(this, typeof(MainActivity));
                     it.AddFlags(ActivityFlags.ClearTop);
                     StartActivity(it);

@@ -19,7 +19,7 @@ namespace DorveMex.Droid.View
     public class Usuario_Lista : ListActivity
     {
         private List<Usuario> items;
-        private UsuarioDb usr = new UsuarioDb();
+        private UsuarioDb usrDb = new UsuarioDb();
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -65,7 +65,7 @@ namespace DorveMex.Droid.View
         }
 
         private void CarregarDados(){
-            items = usr.GetItemsPorNome().ToList();
+            items = usrDb.GetItemsPorNome().ToList();
             // When no card is stored, one placeholder row tells the user how to add a card.
             if (items.Count <= 0)
             {
